@@ -7,6 +7,7 @@ using System.Media;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using WindowsApplication4;
 
 namespace The_Game
 {

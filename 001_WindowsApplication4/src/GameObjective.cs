@@ -1,0 +1,14 @@
+using System;
+
+namespace WindowsApplication4
+{
+	public class GameObjective
+	{
+		public string GameObjectiveName;
+		public bool BoolValue;
+
+		public GameObjective()
+		{
+		}
+	}
+}
