@@ -889,10 +889,11 @@ namespace The_Game
 												}
 												else
 												{
-													// ShowMessage was the last entry, so the list is not
-													// trimmed. When a ShowMessage is reached with
-													// LastAction set, it hides the box instead of
-													// showing its text again.
+													// ShowMessage was the last entry, so only it is kept,
+													// and the actions before it do not run again. When a
+													// ShowMessage is reached with LastAction set, it hides
+													// the box instead of showing its text again.
+													actionsLeftToComplete = new string[] { actionsLeftToComplete[aindex] };
 													this.CurrentGameButtonState = GameButtonState.LastAction;
 													this.Invalidate();
 												}
