@@ -75,7 +75,7 @@ namespace Tests
 		{
 			foreach(Form f in Application.OpenForms)
 			{
-				if(!f.Visible || Array.IndexOf(ignored, f) >= 0)
+				if(!f.Visible || Array.IndexOf(ignored, f) >= 0 || !Wants(f))
 					continue;
 				timer.Stop();
 				Answered = true;
@@ -85,6 +85,19 @@ namespace Tests
 		}
 
 		protected abstract void Answer(Form f);
+
+		protected virtual bool Wants(Form f)
+		{
+			return true;
+		}
+
+		public static Button FindButton(Form f, string text)
+		{
+			foreach(Control b in FindAll(f, typeof(Button)))
+				if(b.Text.Replace("&", "") == text)
+					return (Button)b;
+			return null;
+		}
 
 		public static Control[] FindAll(Control root, Type type)
 		{
@@ -119,10 +132,64 @@ namespace Tests
 
 		protected override void Answer(Form f)
 		{
+			// Mono's MessageBox draws its text, held in a private field, rather than in a Label.
 			Seen = f.Text;
-			foreach(Control c in FindAll(f, typeof(Label)))
-				Seen += "|" + c.Text;
+			foreach(FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+				if(fi.FieldType == typeof(string))
+					Seen += "|" + fi.GetValue(f);
 			f.Close();
+		}
+	}
+
+	/// <summary>
+	/// Presses a MessageBox's button, such as Yes.
+	/// </summary>
+	public class Press : ModalAnswer
+	{
+		private string text;
+
+		public Press(string buttonText, params Form[] ignoredForms) : base(ignoredForms)
+		{
+			text = buttonText;
+		}
+
+		protected override void Answer(Form f)
+		{
+			FindButton(f, text).PerformClick();
+		}
+
+		protected override bool Wants(Form f)
+		{
+			return FindButton(f, text) != null;
+		}
+	}
+
+	/// <summary>
+	/// Hands the dialog to a test's method, named here, which fills it and closes it.
+	/// </summary>
+	public class Drive : ModalAnswer
+	{
+		private object target;
+		private string method;
+		public Exception Failure;
+
+		public Drive(object theTarget, string theMethod, params Form[] ignoredForms) : base(ignoredForms)
+		{
+			target = theTarget;
+			method = theMethod;
+		}
+
+		protected override void Answer(Form f)
+		{
+			try
+			{
+				Priv.Call(target, method, new object[] { f });
+			}
+			catch(Exception ex)
+			{
+				Failure = ex;
+				f.Close();
+			}
 		}
 	}
 
@@ -155,15 +222,15 @@ namespace Tests
 					fileName = c;
 			}
 			fileName.Text = path;
-			foreach(Control b in FindAll(f, typeof(Button)))
-			{
-				string text = b.Text.Replace("&", "");
-				if(text == "Open" || text == "Save")
-				{
-					((Button)b).PerformClick();
-					return;
-				}
-			}
+			Button b = FindButton(f, "Open");
+			if(b == null)
+				b = FindButton(f, "Save");
+			b.PerformClick();
+		}
+
+		protected override bool Wants(Form f)
+		{
+			return FindAll(f, typeof(ComboBox)).Length >= 2 && (FindButton(f, "Open") != null || FindButton(f, "Save") != null);
 		}
 	}
 

@@ -954,6 +954,7 @@ namespace WindowsApplication4
 			if(message != "")
 			{
 				MessageBox.Show(message);
+				this.DialogResult = DialogResult.None;
 			}
 			else
 			{
@@ -974,6 +975,7 @@ namespace WindowsApplication4
 				if(message != "")
 				{
 					MessageBox.Show(message);
+					this.DialogResult = DialogResult.None;
 				}
 				else
 				{

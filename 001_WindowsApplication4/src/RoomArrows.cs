@@ -912,6 +912,7 @@ namespace WindowsApplication4
             if (errorMessages != "")
             {
                 MessageBox.Show(errorMessages);
+                this.DialogResult = DialogResult.None;
             }
             else
             {
@@ -936,6 +937,7 @@ namespace WindowsApplication4
                 if (errorMessages != "")
                 {
                     MessageBox.Show(errorMessages);
+                    this.DialogResult = DialogResult.None;
                 }
                 else
                 {
