@@ -396,7 +396,8 @@ namespace WindowsApplication4
 		
 			bool proceed = true;
 
-			if(!IsThisNameUnique(ItemName.Text))
+			// Stored names carry the "RoomItem." prefix; the item being edited may keep its own.
+			if(!IsThisNameUnique("RoomItem." + ItemName.Text) && !(isThisAnUpdate && invInTheRoom[position].Name == "RoomItem." + ItemName.Text))
 			{
 				MessageBox.Show("This item has already been selected for this room,"+
 					"\nyou cannot have 2 of the same item in a room.");
