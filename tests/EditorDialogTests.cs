@@ -40,7 +40,7 @@ namespace Tests
 
 		// Game items
 
-		public void AddKeyAndCoin(Form f)
+		void AddKeyAndCoin(Form f)
 		{
 			Priv.Text(f, "InvItemName", "Key");
 			Refuse(f, "AddButton_Click");
@@ -63,7 +63,7 @@ namespace Tests
 			Priv.Click(f, "DoneButton_Click");
 		}
 
-		public void EditKeyRemoveCoin(Form f)
+		void EditKeyRemoveCoin(Form f)
 		{
 			ListBox list = (ListBox)Priv.Get(f, "ItemsListBox");
 			list.SelectedIndex = 0;
@@ -92,7 +92,7 @@ namespace Tests
 
 		// Objectives, counters, credits
 
-		public void AddStartObjective(Form f)
+		void AddStartObjective(Form f)
 		{
 			Priv.Text(f, "ObjectiveName", "Start");
 			((RadioButton)Priv.Get(f, "TrueRadioButton")).Checked = true;
@@ -109,7 +109,7 @@ namespace Tests
 			Assert.True(s.Game.GameObjectives[0].BoolValue);
 		}
 
-		public void AddGold(Form f)
+		void AddGold(Form f)
 		{
 			Priv.Text(f, "CounterName", "Gold");
 			Priv.Text(f, "StartingScore", "many");
@@ -132,13 +132,13 @@ namespace Tests
 			Assert.Equal(3, s.Game.GameCounters[0].Score);
 		}
 
-		public void TypeCreditsAndAccept(Form f)
+		void TypeCreditsAndAccept(Form f)
 		{
 			Priv.Text(f, "CreditsText", "Made by us");
 			Priv.Click(f, "TheAcceptButton_Click");
 		}
 
-		public void TypeCreditsAndCancel(Form f)
+		void TypeCreditsAndCancel(Form f)
 		{
 			Assert.Equal("Made by us", Priv.Ctl(f, "CreditsText").Text);
 			Priv.Text(f, "CreditsText", "Nobody");
@@ -166,7 +166,7 @@ namespace Tests
 			Assert.Equal(70, s.Game.TheGameButtons[2].ScreenX);
 		}
 
-		public void FormatTheMessageBox(Form f)
+		void FormatTheMessageBox(Form f)
 		{
 			Priv.Text(f, "ScreenX", "0");
 			Priv.Text(f, "ScreenY", "400");
@@ -187,7 +187,7 @@ namespace Tests
 			Priv.Click(f, "Accept_Click");
 		}
 
-		public void ReopenAndCancel(Form f)
+		void ReopenAndCancel(Form f)
 		{
 			Assert.Equal("600", Priv.Ctl(f, "BoxWidth").Text);
 			Priv.Text(f, "BoxWidth", "10");
@@ -244,13 +244,13 @@ namespace Tests
 			Assert.Equal("Hall", s.Game.AllRooms[0].Name);
 		}
 
-		public void PickCellar(Form f)
+		void PickCellar(Form f)
 		{
 			Select(f, "ChoiceBox", "Cellar");
 			Priv.Click(f, "Accept_Click");
 		}
 
-		public void LinkToCellar(Form f)
+		void LinkToCellar(Form f)
 		{
 			Refuse(f, "AddButton_Click");
 			Assert.Contains("You must specify a destination room.", refusal);
@@ -278,7 +278,7 @@ namespace Tests
 			Assert.False(link.Visible);
 		}
 
-		public void PlaceKeyTwice(Form f)
+		void PlaceKeyTwice(Form f)
 		{
 			Select(f, "GameItemsListBox", "Key");
 			Priv.Text(f, "ScreenX", "200");
@@ -312,13 +312,13 @@ namespace Tests
 			Assert.Equal(220, s.TempRoom.InvItemsInRoom[0].ScreenX);
 		}
 
-		public void PickStart(Form f)
+		void PickStart(Form f)
 		{
 			Select(f, "ObjectivesListBox", "Start");
 			Priv.Click(f, "ObjectivesListBox_DoubleClick");
 		}
 
-		public void PickCoin(Form f)
+		void PickCoin(Form f)
 		{
 			Select(f, "ChoiceListBox", "Coin");
 			Priv.Click(f, "Accept_Click");
@@ -326,7 +326,7 @@ namespace Tests
 
 		public string actionToAdd;
 
-		public void AddTheAction(Form f)
+		void AddTheAction(Form f)
 		{
 			string[] parts = actionToAdd.Split(';');
 			Select(f, "PossibleActions", parts[0]);
@@ -342,7 +342,7 @@ namespace Tests
 			Priv.Click(f, "AddActionButton_Click");
 		}
 
-		public void MakeTheGuard(Form f)
+		void MakeTheGuard(Form f)
 		{
 			Priv.Text(f, "CharacterName", "Guard");
 			Priv.Text(f, "Discription", "A stern guard.");
@@ -384,7 +384,7 @@ namespace Tests
 
 		// Opening room, save and load, and the round trip into the player
 
-		public void PickHall(Form f)
+		void PickHall(Form f)
 		{
 			Select(f, "ChoiceBox", "Hall");
 			Priv.Click(f, "Accept_Click");

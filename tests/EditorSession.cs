@@ -83,7 +83,7 @@ namespace Tests
 		/// <summary>
 		/// Fills the four picture rows that RoomArrows and GameButtonMaker share, and accepts.
 		/// </summary>
-		public void FillFourPictures(Form f)
+		void FillFourPictures(Form f)
 		{
 			string[] rows = new string[] { "up", "down", "left", "right" };
 			for(int i = 0; i < 4; i++)

@@ -50,7 +50,7 @@ namespace Tests
 
 		public string refusal;
 
-		public void ArrowsRefusedThenAccepted(Form f)
+		void ArrowsRefusedThenAccepted(Form f)
 		{
 			string x = Priv.Ctl(f, "upScreenCoorX").Text;
 			Priv.Text(f, "upScreenCoorX", "left");
