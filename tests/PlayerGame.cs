@@ -83,12 +83,12 @@ namespace Tests
 			Game.AddARoom(cellar);
 		}
 
-		public Character Guard_ { get { return Game.AllRooms[0].TheCharacters[0]; } }
+		public Character TheGuard { get { return Game.AllRooms[0].TheCharacters[0]; } }
 
 		/// <summary>
 		/// The guard as the loaded game holds it.
 		/// </summary>
-		public Character Guard_2(The_Game.Form1 f)
+		public Character LoadedGuard(The_Game.Form1 f)
 		{
 			return f.gameInstance.AllRooms[0].TheCharacters[0];
 		}
@@ -98,10 +98,10 @@ namespace Tests
 			ChatDialog d = new ChatDialog();
 			d.TheGameObjective = objective;
 			d.Actions = actions;
-			ChatDialog[] t = new ChatDialog[Guard_.TheChatDialogs.Length + 1];
-			Guard_.TheChatDialogs.CopyTo(t, 0);
-			t[Guard_.TheChatDialogs.Length] = d;
-			Guard_.TheChatDialogs = t;
+			ChatDialog[] t = new ChatDialog[TheGuard.TheChatDialogs.Length + 1];
+			TheGuard.TheChatDialogs.CopyTo(t, 0);
+			t[TheGuard.TheChatDialogs.Length] = d;
+			TheGuard.TheChatDialogs = t;
 		}
 
 		public void Accepts(string item, params string[] actions)
@@ -109,7 +109,7 @@ namespace Tests
 			ItemAcc a = new ItemAcc();
 			a.Name = item;
 			a.Actions = actions;
-			Guard_.TheItemAcc = new ItemAcc[] { a };
+			TheGuard.TheItemAcc = new ItemAcc[] { a };
 		}
 
 		public string Save()

@@ -155,7 +155,7 @@ namespace Tests
 				g.ClickAt(PlayerGame.Guard);
 				Assert.Equal(5, g.Form.gameInstance.GameCounters[0].Score);
 				Assert.True(g.Form.gameInstance.GameObjectives[1].BoolValue);
-				Assert.Empty(g.Guard_2(g.Form).TheItemAcc);
+				Assert.Empty(g.LoadedGuard(g.Form).TheItemAcc);
 				Assert.Equal("Nothing", g.Verb);
 			}
 		}
@@ -186,7 +186,7 @@ namespace Tests
 				Assert.Equal(new string[] { "Gem" }, g.Inventory);
 				Assert.Equal("Hello", g.Message);
 				Assert.Equal("CompleteActions", g.Verb);
-				Assert.Empty(g.Guard_2(g.Form).TheChatDialogs);
+				Assert.Empty(g.LoadedGuard(g.Form).TheChatDialogs);
 				// While the chain waits, other clicks are consumed.
 				g.ClickAt(PlayerGame.Key);
 				Assert.Equal("Hello", g.Message);
