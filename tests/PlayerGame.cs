@@ -182,11 +182,12 @@ namespace Tests
 			if(!b) throw new Exception("not done: " + what);
 		}
 
-		static InvItem Item(string name, string description)
+		InvItem Item(string name, string description)
 		{
 			InvItem i = new InvItem();
 			i.InvItemName = name;
 			i.Description = description;
+			i.PictureLocation = Files.Picture(name, 20, 20);
 			i.PicHeight = 20;
 			i.PicWidth = 20;
 			return i;
@@ -206,8 +207,6 @@ namespace Tests
 			r.BackGroundPicLocation = Files.Picture(name, 640, 480);
 			r.WavFileLocation = wav;
 			r.Description = description;
-			foreach(InvItem i in Game.InvItems)
-				i.PictureLocation = Files.Picture(i.InvItemName, 20, 20);
 			return r;
 		}
 
