@@ -50,16 +50,39 @@ namespace Tests
 
 		public string refusal;
 
-		void ArrowsRefusedThenAccepted(Form f)
+		EditorSession session;
+		string typedX;
+		Drive later;
+
+		/// <summary>
+		/// Refuses an Accept, and on a later tick, if the dialog is still open, puts the number
+		/// back and accepts.
+		/// </summary>
+		void RefusedThenAccepted(Form f)
 		{
-			string x = Priv.Ctl(f, "upScreenCoorX").Text;
+			typedX = Priv.Ctl(f, "upScreenCoorX").Text;
 			Priv.Text(f, "upScreenCoorX", "left");
-			CloseIt box = new CloseIt(f, (Form)Priv.Get(f, "TheParentForm"));
+			Priv.Text(f, "upScreenCoorY", "40");
+			CloseIt box = new CloseIt(f, session.Form);
 			((Button)Priv.Get(f, "Accept")).PerformClick();
 			refusal = box.Seen;
-			refusedAcceptStayedOpen = f.DialogResult == DialogResult.None;
-			Priv.Text(f, "upScreenCoorX", x);
+			refusedAcceptStayedOpen = false;
+			later = new Drive(this, "FixedAndAccepted", session.Form);
+		}
+
+		void FixedAndAccepted(Form f)
+		{
+			refusedAcceptStayedOpen = true;
+			Priv.Text(f, "upScreenCoorX", typedX);
 			((Button)Priv.Get(f, "Accept")).PerformClick();
+		}
+
+		void OpenRefuseAndAccept(string handler)
+		{
+			session.Open(handler, this, "RefusedThenAccepted");
+			later.Stop();
+			Assert.Contains("X Screen Coordinate is not a number.", refusal);
+			Assert.True(refusedAcceptStayedOpen);
 		}
 
 		[Fact]
@@ -76,14 +99,17 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ARefusedArrowAcceptKeepsTheDialogOpen()
+		public void ARefusedAcceptKeepsRoomArrowsAndGameButtonMakerOpen()
 		{
-			using(EditorSession s = new EditorSession())
+			using(session = new EditorSession())
 			{
-				s.Setup();
-				s.Open("RoomArrows_Click", this, "ArrowsRefusedThenAccepted");
-				Assert.Contains("The up X Screen Coordinate is not a number.", refusal);
-				Assert.True(refusedAcceptStayedOpen);
+				session.Setup();
+				OpenRefuseAndAccept("RoomArrows_Click");
+				Assert.Equal(40, session.Game.TheArrows[0].ScreenY);
+				session.Open("GameButtons_Click", session, "FillFourPictures");
+				OpenRefuseAndAccept("GameButtons_Click");
+				Assert.Equal("Take", session.Game.TheGameButtons[0].Name);
+				Assert.Equal(40, session.Game.TheGameButtons[0].ScreenY);
 			}
 		}
 	}

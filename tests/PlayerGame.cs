@@ -58,7 +58,7 @@ namespace Tests
 			Game.TheMessageBoxConfig.PicScreenX = 610;
 			Game.TheMessageBoxConfig.PicScreenY = 450;
 			Game.InvItems = new InvItem[] { Item("Key", "A brass key."), Item("Gem", "A red gem."), Item("Coin", "A gold coin.") };
-			Game.GameObjectives = new GameObjective[] { Objective("Start"), Objective("Met") };
+			Game.GameObjectives = new GameObjective[] { Objective("Start", true), Objective("Met", false) };
 			GameCounter gold = new GameCounter();
 			gold.Name = "Gold";
 			Game.GameCounters = new GameCounter[] { gold };
@@ -144,6 +144,8 @@ namespace Tests
 		public Player Play()
 		{
 			Load();
+			// The menu is painted before Play, as on screen.
+			Form.Refresh();
 			ClickAt(new Point(500, 200));
 			return Form;
 		}
@@ -193,14 +195,15 @@ namespace Tests
 			return i;
 		}
 
-		static GameObjective Objective(string name)
+		static GameObjective Objective(string name, bool value)
 		{
 			GameObjective o = new GameObjective();
 			o.GameObjectiveName = name;
+			o.BoolValue = value;
 			return o;
 		}
 
-		Room NewRoom(string name, string wav, string description)
+		public Room NewRoom(string name, string wav, string description)
 		{
 			Room r = new Room();
 			r.Name = name;
@@ -210,7 +213,7 @@ namespace Tests
 			return r;
 		}
 
-		ARoomLink Link(string room, int x, int y)
+		public ARoomLink Link(string room, int x, int y)
 		{
 			ARoomLink l = new ARoomLink();
 			l.DestinationRoom = "RoomLink." + room;

@@ -59,6 +59,7 @@ namespace Tests
 			{
 				g.Play();
 				Assert.Equal("PlayingGame", g.State);
+				Assert.Equal("A long hall.", g.Message);
 				Assert.Equal(new Size(640, 480), g.Form.ClientSize);
 				Assert.Contains(g.HallWav + ": Running", g.Out.ToString());
 			}
@@ -77,6 +78,49 @@ namespace Tests
 				Assert.Contains(g.HallWav + ": Stopped", g.Out.ToString());
 				g.ClickAt(PlayerGame.ToCellar);
 				Assert.Equal("Hall", g.RoomName);
+			}
+		}
+
+		string[] Cached(PlayerGame g)
+		{
+			The_Game.RoomHolding[] rooms = (The_Game.RoomHolding[])Priv.Get(g.Form, "allAdjacentRooms");
+			string[] names = new string[rooms.Length];
+			for(int i = 0; i < rooms.Length; i++)
+				names[i] = rooms[i].Name;
+			Array.Sort(names);
+			return names;
+		}
+
+		[Fact]
+		public void TheRoomCacheHoldsExactlyTheLinkedRooms()
+		{
+			using(PlayerGame g = new PlayerGame())
+			{
+				// Hall and Cellar link to each other and to the Attic, which links to the Cellar.
+				Point toAttic = new Point(360, 110);
+				Room attic = g.NewRoom("Attic", null, "A dusty attic.");
+				attic.AllRoomLinks = new ARoomLink[] { g.Link("Cellar", 300, 100) };
+				g.Game.AddARoom(attic);
+				g.Game.AllRooms[0].AllRoomLinks = new ARoomLink[] { g.Game.AllRooms[0].AllRoomLinks[0], g.Link("Attic", 350, 100) };
+				g.Game.AllRooms[1].AllRoomLinks = new ARoomLink[] { g.Game.AllRooms[1].AllRoomLinks[0], g.Link("Attic", 350, 100) };
+				g.Says("Start", "Remove;Hall;RoomItem.Key", "ShowMessage;Gone");
+				g.Play();
+				object atticInMemory = ((Array)Priv.Get(g.Form, "allAdjacentRooms")).GetValue(1);
+				g.ClickAt(PlayerGame.ToCellar);
+				Assert.Equal(new string[] { "Attic", "Hall" }, Cached(g));
+				// A room still linked is kept, not built again.
+				Assert.True(Array.IndexOf((Array)Priv.Get(g.Form, "allAdjacentRooms"), atticInMemory) >= 0);
+				g.ClickAt(toAttic);
+				Assert.Equal(new string[] { "Cellar" }, Cached(g));
+				g.ClickAt(PlayerGame.ToCellar);
+				g.ClickAt(PlayerGame.ToCellar);
+				Assert.Equal("Hall", g.RoomName);
+				Assert.Equal(new string[] { "Attic", "Cellar" }, Cached(g));
+				// The room on screen is changed once.
+				g.ClickAt(PlayerGame.Talk);
+				g.ClickAt(PlayerGame.Guard);
+				Assert.Equal("Gone", g.Message);
+				Assert.Equal(new string[] { "RoomLink.Cellar", "RoomLink.Attic", "Character.Guard" }, g.Shown());
 			}
 		}
 
@@ -202,6 +246,49 @@ namespace Tests
 			}
 		}
 
+		int paints;
+
+		void Painted(object sender, PaintEventArgs e)
+		{
+			paints++;
+		}
+
+		[Fact]
+		public void AResumedChainIsRepaintedAtOnce()
+		{
+			using(PlayerGame g = new PlayerGame())
+			{
+				g.Says("Start", "ShowMessage;Hello", "MakeVisible;Hall;RoomItem.Gem");
+				g.Play();
+				g.ClickAt(PlayerGame.Talk);
+				g.ClickAt(PlayerGame.Guard);
+				g.Form.Paint += new PaintEventHandler(this.Painted);
+				paints = 0;
+				g.ClickAt(PlayerGame.Arrow);
+				Assert.Equal("Nothing", g.Verb);
+				Assert.Contains("RoomItem.Gem", g.Shown());
+				Assert.True(paints > 0);
+			}
+		}
+
+		[Fact]
+		public void TalkRunsTheFirstDialogWhoseObjectiveIsTrue()
+		{
+			using(PlayerGame g = new PlayerGame())
+			{
+				g.Says("Met", "GiveUser;Gem");
+				g.Says("Start", "ChangeObjectiveToTrue;Met");
+				g.Play();
+				g.ClickAt(PlayerGame.Talk);
+				g.ClickAt(PlayerGame.Guard);
+				Assert.Empty(g.Inventory);
+				Assert.True(g.Form.gameInstance.GameObjectives[1].BoolValue);
+				g.ClickAt(PlayerGame.Talk);
+				g.ClickAt(PlayerGame.Guard);
+				Assert.Equal(new string[] { "Gem" }, g.Inventory);
+			}
+		}
+
 		[Fact]
 		public void ActionsChangeTheGame()
 		{
@@ -259,8 +346,13 @@ namespace Tests
 				g.ClickAt(PlayerGame.Guard);
 				Assert.Equal("Won", g.State);
 				Assert.Empty(g.Inventory);
+				// Clicks on the credits are not game clicks; Escape leaves them.
+				g.ClickAt(PlayerGame.ToCellar);
+				Assert.Equal("Hall", g.RoomName);
 				g.Form.Refresh();
 				Assert.Equal("The End", g.Message);
+				g.Escape();
+				Assert.Equal("Menu", g.State);
 			}
 		}
 

@@ -84,6 +84,11 @@ namespace Tests
 			}
 		}
 
+		public void Stop()
+		{
+			timer.Stop();
+		}
+
 		protected abstract void Answer(Form f);
 
 		protected virtual bool Wants(Form f)

@@ -756,7 +756,6 @@ namespace WindowsApplication4
 			// 
 			// Accept
 			// 
-			this.Accept.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Accept.Location = new System.Drawing.Point(8, 264);
 			this.Accept.Name = "Accept";
 			this.Accept.Size = new System.Drawing.Size(88, 32);
@@ -954,7 +953,6 @@ namespace WindowsApplication4
 			if(message != "")
 			{
 				MessageBox.Show(message);
-				this.DialogResult = DialogResult.None;
 			}
 			else
 			{
@@ -975,7 +973,6 @@ namespace WindowsApplication4
 				if(message != "")
 				{
 					MessageBox.Show(message);
-					this.DialogResult = DialogResult.None;
 				}
 				else
 				{
@@ -986,7 +983,7 @@ namespace WindowsApplication4
 					ButtonsToSendBack[1] = LoadTheArrow("Give",downPicLocation.Text,int.Parse(downScreenCoorX.Text), int.Parse(downScreenCoorY.Text), int.Parse(downPictureHeight.Text), int.Parse(downPictureWidth.Text));
 					ButtonsToSendBack[2] = LoadTheArrow("Talk",leftPicLocation.Text,int.Parse(leftScreenCoorX.Text), int.Parse(leftScreenCoorY.Text), int.Parse(leftPictureHeight.Text), int.Parse(leftPictureWidth.Text));
 					ButtonsToSendBack[3] = LoadTheArrow("Inventory",rightPicLocation.Text,int.Parse(rightScreenCoorX.Text), int.Parse(rightScreenCoorY.Text), int.Parse(rightPictureHeight.Text), int.Parse(rightPictureWidth.Text));
-					this.Close();
+					this.DialogResult = DialogResult.OK;
 				}
 			}
 

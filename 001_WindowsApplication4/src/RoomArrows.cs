@@ -712,7 +712,6 @@ namespace WindowsApplication4
 			// 
 			// Accept
 			// 
-			this.Accept.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.Accept.Location = new System.Drawing.Point(8, 264);
 			this.Accept.Name = "Accept";
 			this.Accept.Size = new System.Drawing.Size(88, 32);
@@ -912,7 +911,6 @@ namespace WindowsApplication4
             if (errorMessages != "")
             {
                 MessageBox.Show(errorMessages);
-                this.DialogResult = DialogResult.None;
             }
             else
             {
@@ -937,7 +935,6 @@ namespace WindowsApplication4
                 if (errorMessages != "")
                 {
                     MessageBox.Show(errorMessages);
-                    this.DialogResult = DialogResult.None;
                 }
                 else
                 {
@@ -963,7 +960,7 @@ namespace WindowsApplication4
                         int.Parse(this.rightPictureHeight.Text), int.Parse(this.rightPictureWidth.Text));
 
                     // Closing is reached only when no message was collected in either pass.
-                    this.Close();
+                    this.DialogResult = DialogResult.OK;
                 }
             }
         }

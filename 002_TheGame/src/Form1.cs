@@ -419,14 +419,14 @@ namespace The_Game
 			for(int i = 0; i < gameInstance.AllRooms[index].AllRoomLinks.Length; i++)
 				RoomIsConnectedTo[i] = gameInstance.AllRooms[index].AllRoomLinks[i].DestinationRoom;
 
-			//2) for each in memory
+			//2) for each in memory, from the last, so that a removal skips no entry
 			bool hasSomething = true;
-			for(int i = 0; i < allAdjacentRooms.Length; i++)
+			for(int i = allAdjacentRooms.Length - 1; i >= 0; i--)
 			{
 				hasSomething = true;
 				for(int j = 0; j < RoomIsConnectedTo.Length; j++)
 				{
-					if(allAdjacentRooms[i].Name == RoomIsConnectedTo[j])
+					if(allAdjacentRooms[i].Name == RoomIsConnectedTo[j].Split('.')[1])
 					{
 						hasSomething = false;
 						break;
@@ -621,7 +621,7 @@ namespace The_Game
 		public void DisplayFirstRoom()
 		{
 			this.Controls.Clear();
-
+			currentMessage = this.currentRoomInMemory.Discription;
 			System.Drawing.Image tempImg = System.Drawing.Image.FromFile(this.currentRoomInMemory.BackGroundPicLocation);
 			this.BackgroundImage = tempImg; 
 			// A room without a sound stops the previous room's sound. Stop is called only while a
@@ -846,7 +846,7 @@ namespace The_Game
 
 				
 			}
-			else
+			else if(this.TheCurrentGameState == GameState.PlayingGame)
 			{
 				//message box
 				if(this.CurrentGameButtonState == GameButtonState.CompleteActions || this.CurrentGameButtonState == GameButtonState.LastAction)
@@ -934,6 +934,7 @@ namespace The_Game
 									// cases the verb state goes back to Nothing.
 									if(!handledTheAction)
 										this.CurrentGameButtonState = GameButtonState.Nothing;
+									this.Invalidate();
 									alreadyHandled = true;
 								}
 				// While a chain is pending every click is consumed. Room entries and game buttons
@@ -1169,17 +1170,16 @@ namespace The_Game
 												//check if they are speaking
 												bool speaking = false;
 												int found = 0;
-												// Picks the first dialog whose objective name
-												// appears in GameObjectives. Only names are
-												// compared; BoolValue is not read here. When
-												// speaking is true, found is that dialog's index.
+												// Picks the first dialog whose objective is true.
+												// When speaking is true, found is that dialog's
+												// index.
 												for(; found < this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheChatDialogs.Length; found++)
 												{
 													//for each possible game objective check if the ChDialog is suppose to speak
 													int weFoundThis = 0;
 													for(; weFoundThis < this.gameInstance.GameObjectives.Length; weFoundThis++)
 													{
-														if(this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheChatDialogs[found].TheGameObjective == this.gameInstance.GameObjectives[weFoundThis].GameObjectiveName)
+														if(this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheChatDialogs[found].TheGameObjective == this.gameInstance.GameObjectives[weFoundThis].GameObjectiveName && this.gameInstance.GameObjectives[weFoundThis].BoolValue)
 														{
 															speaking = true;
 															break;
