@@ -130,11 +130,17 @@ namespace Tests
 			return LoadFile(Save());
 		}
 
+		/// <summary>
+		/// Loads the file with the menu's Load button, in the window already open if there is one.
+		/// </summary>
 		public Player LoadFile(string path)
 		{
-			Form = new Player();
-			Form.Show();
-			Application.DoEvents();
+			if(Form == null)
+			{
+				Form = new Player();
+				Form.Show();
+				Application.DoEvents();
+			}
 			ChooseFile answer = new ChooseFile(path, Form);
 			ClickAt(new Point(500, 330));
 			Assert(answer.Answered, "file dialog answered");
@@ -144,10 +150,15 @@ namespace Tests
 		public Player Play()
 		{
 			Load();
+			ClickPlay();
+			return Form;
+		}
+
+		public void ClickPlay()
+		{
 			// The menu is painted before Play, as on screen.
 			Form.Refresh();
 			ClickAt(new Point(500, 200));
-			return Form;
 		}
 
 		public void ClickAt(Point p)

@@ -385,10 +385,17 @@ namespace Tests
 				g.ClickAt(new Point(500, 268));
 				Assert.True(answer.Answered);
 				Assert.True(File.Exists(saved + ".xml"));
-				g.Form.Dispose();
+				// The first game is played again in the same window, so the Cellar's neighbour
+				// is cached with its Key before the saved game is loaded.
+				g.Play();
+				g.ClickAt(PlayerGame.ToCellar);
+				g.Escape();
 				g.LoadFile(saved + ".xml");
 				Assert.Equal("Cellar", g.RoomName);
 				Assert.False(g.Form.gameInstance.AllRooms[0].InvItemsInRoom[0].Visible);
+				g.ClickPlay();
+				g.ClickAt(PlayerGame.ToCellar);
+				Assert.Equal(new string[] { "RoomLink.Cellar", "Character.Guard" }, g.Shown());
 			}
 		}
 

@@ -826,10 +826,11 @@ namespace The_Game
 					openDialog.RestoreDirectory = true ;
 					if(openDialog.ShowDialog() == DialogResult.OK )
 						tempBool = LoadGame(openDialog.FileName);
-					// After a load the buttons and the opening room are built, but the adjacent
-					// cache is only filled when Play is clicked.
+					// After a load the cache of the game before is emptied and the buttons and the
+					// opening room are built; the adjacent cache is filled when Play is clicked.
 					if(tempBool)
 					{
+						allAdjacentRooms = new RoomHolding[0];
 						LoadTheSystemButtonsIntoMemory();
 						LoadTheRoom(gameInstance.OpeningRoom);
 					}
