@@ -461,7 +461,7 @@ namespace Tests
 			using(PlayerGame g = new PlayerGame())
 			{
 				g.LoadFile(path);
-				g.ClickAt(new System.Drawing.Point(500, 200));
+				g.ClickPlay();
 				Assert.Equal("PlayingGame", g.State);
 				Assert.Equal("Hall", g.RoomName);
 				Assert.Equal(new string[] { "RoomLink.Cellar", "RoomItem.Key" }, g.Shown());

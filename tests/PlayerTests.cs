@@ -328,7 +328,7 @@ namespace Tests
 				Assert.Equal("Cellar", g.Form.gameInstance.OpeningRoom);
 				// Die ends the chain.
 				Assert.Empty(g.Inventory);
-				g.ClickAt(new Point(500, 200));
+				g.ClickPlay();
 				Assert.Equal("Cellar", g.RoomName);
 				g.ClickAt(PlayerGame.ToCellar);
 				Assert.Equal("Hall", g.RoomName);
