@@ -364,11 +364,12 @@ namespace WindowsApplication4
                 if (theSound.ShowDialog() == DialogResult.OK)
                 {
                     Parameter1.Text = theSound.FileName;
-                    // Stores the full path of the last chosen file, which becomes the starting
+                    // Stores the folder of the last chosen file, which becomes the starting
                     // location next time. The first time, the dialog starts at the drive root.
-                    BackGroundLocationStringStore = theSound.FileName;
+                    BackGroundLocationStringStore = System.IO.Path.GetDirectoryName(theSound.FileName);
                     
                 }
+                theSound.Dispose();
                 continueOn = false;
             }
             else if (PossibleActions.SelectedItem.ToString() == "ShowMessage")
@@ -380,6 +381,7 @@ namespace WindowsApplication4
                 theMessage.ShowDialog();
                 theMessage.AParentForm = this;
                 string result1 = theMessage.textToSendBack;
+                theMessage.Dispose();
                 Parameter1.Text = result1;
                 continueOn = false;
             }
@@ -425,6 +427,7 @@ namespace WindowsApplication4
                 theItemChoice.ShowDialog();
                 theItemChoice.AParentForm = this;
                 string result1 = theItemChoice.valueToSendBack;
+                theItemChoice.Dispose();
                 Parameter1.Text = result1;
             }
         }
@@ -450,6 +453,7 @@ namespace WindowsApplication4
                     theObject.ShowDialog();
                     theObject.AParentForm = this;
                     string result1 = theObject.valueToSendBack;
+                    theObject.Dispose();
                     Parameter2.Text = result1;
                 }
                 else
@@ -478,6 +482,7 @@ namespace WindowsApplication4
                         theObject.ShowDialog();
                         theObject.AParentForm = this;
                         string result1 = theObject.valueToSendBack;
+                        theObject.Dispose();
                         Parameter2.Text = result1;
                     }
                 }
@@ -491,6 +496,7 @@ namespace WindowsApplication4
                     theMessage.ShowDialog();
                     theMessage.AParentForm = this;
                     string result1 = theMessage.textToSendBack;
+                    theMessage.Dispose();
                     Parameter2.Text = result1;
                 }
                 else MessageBox.Show("There are currently no counters to adjust.");
@@ -568,9 +574,10 @@ namespace WindowsApplication4
             int i;
 
 
-            // Fields are split on ';', so parameter text that contains ';' gives more than three
-            // fields. In that case Parameter2 is not restored.
-            actionStuff = passedAction.Split(';');
+            // Fields are split on ';'. A ShowMessage has one parameter, its text, which may itself
+            // hold ';', so it is split into two fields only.
+            if (passedAction.StartsWith("ShowMessage;")) actionStuff = passedAction.Split(new char[] { ';' }, 2);
+            else actionStuff = passedAction.Split(';');
 
             for (i = 0; i < PossibleActions.Items.Count; i++)
             {

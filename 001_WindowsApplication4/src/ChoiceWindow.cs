@@ -136,13 +136,15 @@ namespace WindowsApplication4
 
 
 		/// <summary>
-		/// This handler serves both the Accept button and a double-click. Accept returns
+		/// This handler serves both the Accept button and a double-click, and both return
 		/// DialogResult.OK from ShowDialog. Cancel returns DialogResult.Cancel and leaves
-		/// RoomSelected at null.
+		/// RoomSelected at null, as does Accept on an empty list.
 		/// </summary>
 		private void Accept_Click(object sender, System.EventArgs e)
 		{
-            RoomSelected = ChoiceBox.SelectedItem.ToString();
+			if(ChoiceBox.SelectedItem != null)
+				RoomSelected = ChoiceBox.SelectedItem.ToString();
+			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
 

@@ -145,8 +145,9 @@ namespace WindowsApplication4
 		{
             // SelectedValue is the chosen string itself, because the DataSource is a string array.
             // Cancel never reaches this handler, so valueToSendBack stays null when the dialog is
-            // cancelled.
-            valueToSendBack = ChoiceListBox.SelectedValue.ToString();
+            // cancelled, and when the list is empty.
+            if(ChoiceListBox.SelectedValue != null)
+                valueToSendBack = ChoiceListBox.SelectedValue.ToString();
 			this.Close();
 		}
 

@@ -88,6 +88,10 @@ namespace WindowsApplication4
 		/// </summary>
 		public int previousPosition;
 		public bool isThisAnUpdate = false;
+		/// <summary>
+		/// Set when SaveGame_Click has written the game, so that Exit knows the save went through.
+		/// </summary>
+		private bool gameSaved = false;
 		private System.Windows.Forms.Button Credits;
 		private System.ComponentModel.Container components = null;
 
@@ -818,7 +822,7 @@ namespace WindowsApplication4
 					if(GameName.Text != "")
 					{
 						GameName.Enabled = false;
-						this.gameInstance.GameName = GameName.Text;
+						this.gameInstance.GameName = RemoveWhiteSpace(GameName.Text);
 						SetGameName.Text = "Change Game Name?";
 					}
 				}
@@ -994,6 +998,7 @@ namespace WindowsApplication4
 							else
 							{
 								MessageBox.Show("You have already used this name for another room.");
+								RoomName.Text = tempRoom.Name;
 								RoomName.Enabled = false;
 								CheckRoomName.Text = "Change Game Name?";
 							}
@@ -1089,7 +1094,7 @@ namespace WindowsApplication4
 
 		private void DeleteRoom_Click(object sender, System.EventArgs e)
 		{
-			if(this.gameInstance.AllRooms.Length == 0)
+			if(this.gameInstance == null || this.gameInstance.AllRooms.Length == 0)
 				MessageBox.Show("There are currently no rooms to delete.");
 			else if (this.isThisAnUpdate && AlreadyCreatedRooms.SelectedValue.ToString() == gameInstance.AllRooms[this.previousPosition].Name)
 				MessageBox.Show("You cannot delete a room you are currently working on.");
@@ -1107,6 +1112,9 @@ namespace WindowsApplication4
 				if(result == DialogResult.Yes)
 				{
 					this.gameInstance.RemoveARoom(AlreadyCreatedRooms.SelectedValue.ToString());
+					// The room open for editing may have moved down one slot.
+					if(isThisAnUpdate)
+						this.previousPosition = Array.IndexOf(gameInstance.AllRooms, tempRoom);
 					LoadListBox(gameInstance.AllRooms);
 				}
 			}
@@ -1147,10 +1155,12 @@ namespace WindowsApplication4
 			else
 			{
 				tempRoom.BackGroundPicLocation = BackGroudImage.Text;
-				// When "No Wav" is ticked the wav path is not assigned, so a new room keeps a null
+				// When "No Wav" is ticked the wav path is cleared, so the room keeps a null
 				// WavFileLocation.
 				if(!NoWavcb.Checked)
 					tempRoom.WavFileLocation = WavFileLocation.Text;
+				else
+					tempRoom.WavFileLocation = null;
 				tempRoom.Description = BackgroundImageDescriptionTextBox.Text;
 
 				// An update replaces the room at the index recorded on double-click. A new room is
@@ -1238,7 +1248,9 @@ namespace WindowsApplication4
 		public void SelectItemDisplay(object sender, System.EventArgs e)
 		{
 			// If no name matches, item stays 0 and the first room is shown. Names are kept unique
-			// by HasNameBeenUsed, so at most one room matches.
+			// by HasNameBeenUsed, so at most one room matches. An empty list shows nothing.
+			if(AlreadyCreatedRooms.SelectedItem == null)
+				return;
 			int item = 0;
 			for (int x = 0; x < gameInstance.AllRooms.Length; x++)
 			{
@@ -1270,7 +1282,9 @@ namespace WindowsApplication4
 		public void AlreadyCreatedRooms_DoubleClick(object sender, System.EventArgs e)
 		{
 			// The room is found by exact name, because the list box is sorted and its index does
-			// not match AllRooms.
+			// not match AllRooms. An empty list opens nothing.
+			if(AlreadyCreatedRooms.SelectedItem == null)
+				return;
 			int item = 0;
 			for (int x = 0; x < gameInstance.AllRooms.Length; x++)
 			{
@@ -1443,6 +1457,7 @@ namespace WindowsApplication4
 						StreamWriter writer = new StreamWriter(FileLocation); 
 						test.Serialize(writer, this.gameInstance); 
 						writer.Close();
+						gameSaved = true;
 					}
 				}
 				else
@@ -1492,13 +1507,28 @@ namespace WindowsApplication4
 				if(openFileDialog1.ShowDialog() == DialogResult.OK)
 				{
 					FileLocation = openFileDialog1.FileName;
-					this.LastOpenSaveFileGame = openFileDialog1.FileName;
+					this.LastOpenSaveFileGame = Path.GetDirectoryName(openFileDialog1.FileName);
 					XmlSerializer test2 = new XmlSerializer(typeof(GameInstance));
 					FileStream fs = new FileStream( FileLocation, System.IO.FileMode.Open);
 					// The loaded instance replaces the current one entirely, and the controls
 					// below are reset to match a game whose name, size and arrows are already set.
-					this.gameInstance = (GameInstance)test2.Deserialize(fs);
-					fs.Close();
+					// A file that is not a saved game is refused and the current game kept.
+					try
+					{
+						this.gameInstance = (GameInstance)test2.Deserialize(fs);
+					}
+					catch(Exception ex)
+					{
+						MessageBox.Show(ex.Message);
+						return;
+					}
+					finally
+					{
+						fs.Close();
+					}
+					// A room open for editing belongs to the game before.
+					this.tempRoom = null;
+					this.isThisAnUpdate = false;
 
 					RoomName.Text = string.Empty;
 					RoomName.Enabled = true;
@@ -1555,11 +1585,13 @@ namespace WindowsApplication4
 			{
 				object o = null;
 				EventArgs ev = null;
-				// Save is called directly with null arguments. The form closes whether or not the
-				// save went through, including when it is cancelled or refused for want of an
+				// Save is called directly with null arguments. The form closes when the save went
+				// through or there is no game, not when it is cancelled or refused for want of an
 				// opening room.
+				gameSaved = false;
 				SaveGame_Click(o,ev);
-				this.Close();
+				if(gameSaved || this.gameInstance == null)
+					this.Close();
 			}
 			else
 			{

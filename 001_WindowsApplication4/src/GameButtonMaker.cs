@@ -841,21 +841,29 @@ namespace WindowsApplication4
 			if(theLastFileLocation == "")
 				openFileDialog1.InitialDirectory = @"c:\" ;
 			else
-				openFileDialog1.InitialDirectory = theLastFileLocation;
+				openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(theLastFileLocation);
 			openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
 			// FilterIndex is 1-based, so 2 selects the second entry of Filter.
 			openFileDialog1.FilterIndex = 2 ;
 			openFileDialog1.RestoreDirectory = true ;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				upPicLocation.Text = openFileDialog1.FileName;
-				// Recorded before the image loads, so the path box and the shared last location
-				// are already updated if loading fails.
-				theLastFileLocation = openFileDialog1.FileName;
 				Image anImage;
-				anImage= Image.FromFile(theLastFileLocation);
+				// A file that is not a picture is refused, and the boxes keep what they held.
+				try
+				{
+					anImage = Image.FromFile(openFileDialog1.FileName);
+				}
+				catch
+				{
+					MessageBox.Show("The file chosen is not a picture.");
+					return;
+				}
+				upPicLocation.Text = openFileDialog1.FileName;
+				theLastFileLocation = openFileDialog1.FileName;
 				upPictureHeight.Text = anImage.Size.Height.ToString();
 				upPictureWidth.Text = anImage.Size.Width.ToString();
+				anImage.Dispose();
 			}//end if
 
 		}
@@ -869,18 +877,28 @@ namespace WindowsApplication4
 			if(theLastFileLocation == "")
 				openFileDialog1.InitialDirectory = @"c:\" ;
 			else
-				openFileDialog1.InitialDirectory = theLastFileLocation;
+				openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(theLastFileLocation);
 			openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
 			openFileDialog1.FilterIndex = 2 ;
 			openFileDialog1.RestoreDirectory = true ;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				Image anImage;
+				// A file that is not a picture is refused, and the boxes keep what they held.
+				try
+				{
+					anImage = Image.FromFile(openFileDialog1.FileName);
+				}
+				catch
+				{
+					MessageBox.Show("The file chosen is not a picture.");
+					return;
+				}
 				downPicLocation.Text = openFileDialog1.FileName;
 				theLastFileLocation = openFileDialog1.FileName;
-				Image anImage;
-				anImage= Image.FromFile(theLastFileLocation);
 				downPictureHeight.Text = anImage.Size.Height.ToString();
 				downPictureWidth.Text = anImage.Size.Width.ToString();
+				anImage.Dispose();
 			}//end if
 		}
 		/// <summary>
@@ -893,18 +911,28 @@ namespace WindowsApplication4
 			if(theLastFileLocation == "")
 				openFileDialog1.InitialDirectory = @"c:\" ;
 			else
-				openFileDialog1.InitialDirectory = theLastFileLocation;
+				openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(theLastFileLocation);
 			openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
 			openFileDialog1.FilterIndex = 2 ;
 			openFileDialog1.RestoreDirectory = true ;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				Image anImage;
+				// A file that is not a picture is refused, and the boxes keep what they held.
+				try
+				{
+					anImage = Image.FromFile(openFileDialog1.FileName);
+				}
+				catch
+				{
+					MessageBox.Show("The file chosen is not a picture.");
+					return;
+				}
 				leftPicLocation.Text = openFileDialog1.FileName;
 				theLastFileLocation = openFileDialog1.FileName;
-				Image anImage;
-				anImage= Image.FromFile(theLastFileLocation);
 				leftPictureHeight.Text = anImage.Size.Height.ToString();
 				leftPictureWidth.Text = anImage.Size.Width.ToString();
+				anImage.Dispose();
 			}//end if
 		}
 		/// <summary>
@@ -917,18 +945,28 @@ namespace WindowsApplication4
 			if(theLastFileLocation == "")
 				openFileDialog1.InitialDirectory = @"c:\" ;
 			else
-				openFileDialog1.InitialDirectory = theLastFileLocation;
+				openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(theLastFileLocation);
 			openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
 			openFileDialog1.FilterIndex = 2 ;
 			openFileDialog1.RestoreDirectory = true ;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				Image anImage;
+				// A file that is not a picture is refused, and the boxes keep what they held.
+				try
+				{
+					anImage = Image.FromFile(openFileDialog1.FileName);
+				}
+				catch
+				{
+					MessageBox.Show("The file chosen is not a picture.");
+					return;
+				}
 				rightPicLocation.Text = openFileDialog1.FileName;
 				theLastFileLocation = openFileDialog1.FileName;
-				Image anImage;
-				anImage= Image.FromFile(theLastFileLocation);
 				rightPictureHeight.Text = anImage.Size.Height.ToString();
 				rightPictureWidth.Text = anImage.Size.Width.ToString();
+				anImage.Dispose();
 			}//end if
 		}
 		private void Cancel_Click(object sender, System.EventArgs e)
@@ -1019,6 +1057,34 @@ namespace WindowsApplication4
 		}
 
 		/// <summary>
+		/// Placement needs both size boxes to hold numbers. Shows what is wrong and returns false
+		/// when one does not.
+		/// </summary>
+		public bool CheckPictureSize(string arrowName, TextBox picHeight, TextBox picWidth)
+		{
+			string message = "";
+			try
+			{
+				int.Parse(picHeight.Text);
+			}
+			catch
+			{
+				message += "The "+arrowName+" Picture Height is not a number.\n";
+			}
+			try
+			{
+				int.Parse(picWidth.Text);
+			}
+			catch
+			{
+				message += "The "+arrowName+" Picture width is not a number.\n";
+			}
+			if(message != "")
+				MessageBox.Show(message);
+			return message == "";
+		}
+
+		/// <summary>
 		/// Each box that is not a valid int adds its own line, so one set can contribute up to four
 		/// lines. Negative numbers parse and are not reported here.
 		/// </summary>
@@ -1071,8 +1137,8 @@ namespace WindowsApplication4
 		private void PlaceItButton1_Click(object sender, System.EventArgs e)
 		{
 			// Placement needs a size, so nothing happens until both size boxes have text, normally
-			// after an image has been chosen.
-			if(upPictureHeight.Text!=string.Empty&&upPictureWidth.Text!=string.Empty)
+			// after an image has been chosen, and a size that is not a number is refused.
+			if(upPictureHeight.Text!=string.Empty&&upPictureWidth.Text!=string.Empty&&CheckPictureSize("Take", upPictureHeight, upPictureWidth))
 			{
 				PlacementWindow thisWindow = new PlacementWindow(this.BoxesToDraw,ScreenSizeX, ScreenSizeY,int.Parse(upPictureHeight.Text),int.Parse(upPictureWidth.Text));
 				thisWindow.FouthParentForm = this;
@@ -1080,6 +1146,7 @@ namespace WindowsApplication4
 				// results[0] is taken as x and results[1] as y, and both are written back to the
 				// coordinate boxes below.
 				int[] results = thisWindow.ScreenPosition;
+				thisWindow.Dispose();
 				// Built one row larger than BoxesToDraw. It is used only on the first placement,
 				// where the old rows are copied and the new row goes last.
 				int[,]  temp = new int[BoxesToDraw.Length/4+1,4];
@@ -1124,12 +1191,13 @@ namespace WindowsApplication4
 		/// </summary>
 		private void PlaceItButton2_Click_1(object sender, System.EventArgs e)
 		{
-			if(downPictureHeight.Text!=string.Empty&&downPictureWidth.Text!=string.Empty)
+			if(downPictureHeight.Text!=string.Empty&&downPictureWidth.Text!=string.Empty&&CheckPictureSize("Give", downPictureHeight, downPictureWidth))
 			{
 				PlacementWindow thisWindow = new PlacementWindow(this.BoxesToDraw,ScreenSizeX, ScreenSizeY,int.Parse(downPictureHeight.Text),int.Parse(downPictureWidth.Text));
 				thisWindow.FouthParentForm = this;
 				thisWindow.ShowDialog();
 				int[] results = thisWindow.ScreenPosition;
+				thisWindow.Dispose();
 				int[,]  temp = new int[BoxesToDraw.Length/4+1,4];
 				if(downCreatedYet == false)
 				{
@@ -1165,12 +1233,13 @@ namespace WindowsApplication4
 		/// </summary>
 		private void PlaceItButton3_Click_1(object sender, System.EventArgs e)
 		{
-			if(leftPictureHeight.Text!=string.Empty&& leftPictureWidth.Text!=string.Empty)
+			if(leftPictureHeight.Text!=string.Empty&&leftPictureWidth.Text!=string.Empty&&CheckPictureSize("Talk", leftPictureHeight, leftPictureWidth))
 			{
 				PlacementWindow thisWindow = new PlacementWindow(this.BoxesToDraw,ScreenSizeX, ScreenSizeY,int.Parse(leftPictureHeight.Text),int.Parse(leftPictureWidth.Text));
 				thisWindow.FouthParentForm = this;
 				thisWindow.ShowDialog();
 				int[] results = thisWindow.ScreenPosition;
+				thisWindow.Dispose();
 				int[,]  temp = new int[BoxesToDraw.Length/4+1,4];
 				if(leftCreatedYet == false)
 				{
@@ -1206,12 +1275,13 @@ namespace WindowsApplication4
 		/// </summary>
 		private void PlaceItButton4_Click_1(object sender, System.EventArgs e)
 		{
-			if(rightPictureHeight.Text!=string.Empty&& rightPictureWidth.Text!=string.Empty)
+			if(rightPictureHeight.Text!=string.Empty&&rightPictureWidth.Text!=string.Empty&&CheckPictureSize("Inventory", rightPictureHeight, rightPictureWidth))
 			{
 				PlacementWindow thisWindow = new PlacementWindow(this.BoxesToDraw,ScreenSizeX, ScreenSizeY,int.Parse(rightPictureHeight.Text),int.Parse(rightPictureWidth.Text));
 				thisWindow.FouthParentForm = this;
 				thisWindow.ShowDialog();
 				int[] results = thisWindow.ScreenPosition;
+				thisWindow.Dispose();
 				int[,]  temp = new int[BoxesToDraw.Length/4+1,4];
 				if(rightCreatedYet == false)
 				{

@@ -333,18 +333,29 @@ namespace WindowsApplication4
 			if (this.theLastFileLocation == "")
 				openFileDialog1.InitialDirectory = "c:\\";
 			else
-				openFileDialog1.InitialDirectory = this.theLastFileLocation;
+				openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(this.theLastFileLocation);
 			openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
 			openFileDialog1.FilterIndex = 2;
 			openFileDialog1.RestoreDirectory = true;
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				Image thePic;
+				// The image is loaded only to read its size.
+				// A file that is not a picture is refused, and the boxes keep what they held.
+				try
+				{
+					thePic = Image.FromFile(openFileDialog1.FileName);
+				}
+				catch
+				{
+					MessageBox.Show("The file chosen is not a picture.");
+					return;
+				}
 				this.PictureLocation.Text = openFileDialog1.FileName;
 				this.theLastFileLocation = openFileDialog1.FileName;
-				// The image is loaded only to read its size.
-				Image thePic = Image.FromFile(theLastFileLocation);
 				this.PicHeight.Text = thePic.Size.Height.ToString();
 				this.PicWidth.Text = thePic.Size.Width.ToString();
+				thePic.Dispose();
 			}
 		}
 

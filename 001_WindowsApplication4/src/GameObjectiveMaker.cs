@@ -222,7 +222,7 @@ namespace WindowsApplication4
 				if (CheckIfNameAlreadyUsed(ObjectiveName.Text))
 				{
 					string ObjectiveCheck = CreatedObjectives.Items[position].ToString();
-					string[] Parsed = ObjectiveCheck.Split('.');
+					string[] Parsed = new string[] { ObjectiveCheck.Substring(0, ObjectiveCheck.LastIndexOf('.')) };
 					// Items are listed in array order, so the item at position is the edited
 					// objective; a name clash is allowed only when it matches that objective's own
 					// name, ignoring case.
@@ -262,8 +262,8 @@ namespace WindowsApplication4
 			CreatedObjectives.Items.Clear();
 			foreach(GameObjective newItem in ObjectivesToSendBack)
 			{
-				// Shown as "Name.True" or "Name.False"; the other handlers split on '.' and take
-				// part 0 as the name and part 1 as the value.
+				// Shown as "Name.True" or "Name.False"; the other handlers split at the last '.',
+				// so a name may hold a '.' of its own.
 				string itemToAdd = newItem.GameObjectiveName + '.' + newItem.BoolValue.ToString();
 				CreatedObjectives.Items.Add(itemToAdd);
 			}
@@ -279,7 +279,7 @@ namespace WindowsApplication4
 				return;
 			isThisAnUpdate = true;
 			string temp = CreatedObjectives.SelectedItem.ToString();
-			string[] parsedString = temp.Split('.');
+			string[] parsedString = new string[] { temp.Substring(0, temp.LastIndexOf('.')), temp.Substring(temp.LastIndexOf('.') + 1) };
 
 			int temp2;
 			for(temp2 = 0; temp2 < ObjectivesToSendBack.Length; temp2++)
@@ -302,7 +302,7 @@ namespace WindowsApplication4
 				if (isThisAnUpdate)
 				{
 					string selectedItem = CreatedObjectives.SelectedItem.ToString();
-					string[] splittedItem = selectedItem.Split('.');
+					string[] splittedItem = new string[] { selectedItem.Substring(0, selectedItem.LastIndexOf('.')) };
 					string objectiveWeAreUpdating = splittedItem[0];
 					// The objective open for editing cannot be deleted while it is still selected.
 					if (objectiveWeAreUpdating == ObjectivesToSendBack[position].GameObjectiveName)
@@ -323,7 +323,7 @@ namespace WindowsApplication4
 				{
 					int selectedItemIndex = 0;
 					for(int x = 0; x < ObjectivesToSendBack.Length; x++)
-						if (ObjectivesToSendBack[x].GameObjectiveName == CreatedObjectives.SelectedItem.ToString().Split('.')[0])
+						if (ObjectivesToSendBack[x].GameObjectiveName + '.' + ObjectivesToSendBack[x].BoolValue.ToString() == CreatedObjectives.SelectedItem.ToString())
 						{
 							selectedItemIndex = x;
 							break;
@@ -339,6 +339,9 @@ namespace WindowsApplication4
 						newObjectivesToSendBack[x - 1] = ObjectivesToSendBack[x];
 
 					ObjectivesToSendBack = newObjectivesToSendBack;
+					// The objective open for editing moves down one slot when one before it goes.
+					if (isThisAnUpdate && selectedItemIndex < position)
+						position--;
 					LoadCreatedObjectives();
 				}
 			}

@@ -599,16 +599,26 @@ namespace WindowsApplication4
 			if (this.theLastFileLocation == "")
 				openFileDialog1.InitialDirectory = "c:\\";
 			else
-				openFileDialog1.InitialDirectory = this.theLastFileLocation;
+				openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(this.theLastFileLocation);
 			openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
 			openFileDialog1.FilterIndex = 2;
 			openFileDialog1.RestoreDirectory = true;
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				Image thePic;
+				// The image is loaded only to read its size.
+				// A file that is not a picture is refused, and the boxes keep what they held.
+				try
+				{
+					thePic = Image.FromFile(openFileDialog1.FileName);
+				}
+				catch
+				{
+					MessageBox.Show("The file chosen is not a picture.");
+					return;
+				}
 				this.ImageLocation.Text = openFileDialog1.FileName;
 				this.theLastFileLocation = openFileDialog1.FileName;
-				// The image is loaded only to read its size.
-				Image thePic = Image.FromFile(theLastFileLocation);
 				this.ImageHeight.Text = thePic.Size.Height.ToString();
 				this.ImageWidth.Text = thePic.Size.Width.ToString();
 				thePic.Dispose();
@@ -633,6 +643,7 @@ namespace WindowsApplication4
 				x.ShowDialog();
 
 				int[] posArr = x.ScreenPosition;
+				x.Dispose();
 				ScreenX.Text = posArr[0].ToString();
 				ScreenY.Text = posArr[1].ToString();
 			}

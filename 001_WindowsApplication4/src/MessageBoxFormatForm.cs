@@ -437,16 +437,26 @@ namespace WindowsApplication4
 			if (this.theLastFileLocation == "")
 				openFileDialog1.InitialDirectory = "c:\\";
 			else
-				openFileDialog1.InitialDirectory = this.theLastFileLocation;
+				openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(this.theLastFileLocation);
 			openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
 			openFileDialog1.FilterIndex = 2;
 			openFileDialog1.RestoreDirectory = true;
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
+				Image thePic;
+				// The image is loaded only to read its size.
+				// A file that is not a picture is refused, and the boxes keep what they held.
+				try
+				{
+					thePic = Image.FromFile(openFileDialog1.FileName);
+				}
+				catch
+				{
+					MessageBox.Show("The file chosen is not a picture.");
+					return;
+				}
 				this.PicLocation.Text = openFileDialog1.FileName;
 				this.theLastFileLocation = openFileDialog1.FileName;
-				// The image is loaded only to read its size.
-				Image thePic = Image.FromFile(this.theLastFileLocation);
 				this.PicHeight.Text = thePic.Size.Height.ToString();
 				this.PicWidth.Text = thePic.Size.Width.ToString();
 				thePic.Dispose();
@@ -466,6 +476,7 @@ namespace WindowsApplication4
 
 				// Index 0 holds X and index 1 holds Y.
 				int[] a = thePlace.ScreenPosition;
+				thePlace.Dispose();
 				this.PicScreenX.Text = a[0].ToString();
 				this.PicScreenY.Text = a[1].ToString();
 			}

@@ -133,18 +133,21 @@ namespace WindowsApplication4
 				Graphics g = e.Graphics;
 				Pen pen = new Pen(Color.Red, 1.0f);
 				g.DrawRectangle(pen, scrx, scry, width, height);
+				pen.Dispose();
 			}
 			else
 			{
 				Graphics g = e.Graphics;
 				Pen pen = new Pen(Color.Red, 1.0f);
 				g.DrawRectangle(pen, scrx, scry, width, height);
+				pen.Dispose();
 
 				for(int counter = 0; counter < BoxesToMake.Length/4; counter++)
 				{
 					Graphics g2 = e.Graphics;
 					Pen pen2 = new Pen(Color.Black, 1.0f);
 					g2.DrawRectangle(pen2, BoxesToMake[counter, 2], BoxesToMake[counter, 3], BoxesToMake[counter, 1], BoxesToMake[counter, 0]);
+					pen2.Dispose();
 				}
 			}
 		}

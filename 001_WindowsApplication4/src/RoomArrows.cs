@@ -798,22 +798,31 @@ namespace WindowsApplication4
             if (this.theLastFileLocation == "")
                 openFileDialog1.InitialDirectory = "c:\\";
             else
-                openFileDialog1.InitialDirectory = this.theLastFileLocation;
+                openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(this.theLastFileLocation);
             openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
             openFileDialog1.FilterIndex = 2;
             // Puts the process current directory back after the dialog closes.
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                this.upPicLocation.Text = openFileDialog1.FileName;
-                // The full file name, not just its folder, is reused as the next picker's
-                // InitialDirectory.
-                this.theLastFileLocation = openFileDialog1.FileName;
+                Image thePic;
                 // The image is loaded only to read its size. Height and width fill the size boxes,
                 // so they match the file picked.
-                Image thePic = Image.FromFile(theLastFileLocation);
+                // A file that is not a picture is refused, and the boxes keep what they held.
+                try
+                {
+                    thePic = Image.FromFile(openFileDialog1.FileName);
+                }
+                catch
+                {
+                    MessageBox.Show("The file chosen is not a picture.");
+                    return;
+                }
+                this.upPicLocation.Text = openFileDialog1.FileName;
+                this.theLastFileLocation = openFileDialog1.FileName;
                 this.upPictureHeight.Text = thePic.Size.Height.ToString();
                 this.upPictureWidth.Text = thePic.Size.Width.ToString();
+                thePic.Dispose();
             }
         }
 
@@ -827,17 +836,28 @@ namespace WindowsApplication4
             if (this.theLastFileLocation == "")
                 openFileDialog1.InitialDirectory = "c:\\";
             else
-                openFileDialog1.InitialDirectory = this.theLastFileLocation;
+                openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(this.theLastFileLocation);
             openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
             openFileDialog1.FilterIndex = 2;
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                Image thePic;
+                // A file that is not a picture is refused, and the boxes keep what they held.
+                try
+                {
+                    thePic = Image.FromFile(openFileDialog1.FileName);
+                }
+                catch
+                {
+                    MessageBox.Show("The file chosen is not a picture.");
+                    return;
+                }
                 this.downPicLocation.Text = openFileDialog1.FileName;
                 this.theLastFileLocation = openFileDialog1.FileName;
-                Image thePic = Image.FromFile(theLastFileLocation);
                 this.downPictureHeight.Text = thePic.Size.Height.ToString();
                 this.downPictureWidth.Text = thePic.Size.Width.ToString();
+                thePic.Dispose();
             }
         }
 
@@ -851,17 +871,28 @@ namespace WindowsApplication4
             if (this.theLastFileLocation == "")
                 openFileDialog1.InitialDirectory = "c:\\";
             else
-                openFileDialog1.InitialDirectory = this.theLastFileLocation;
+                openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(this.theLastFileLocation);
             openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
             openFileDialog1.FilterIndex = 2;
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                Image thePic;
+                // A file that is not a picture is refused, and the boxes keep what they held.
+                try
+                {
+                    thePic = Image.FromFile(openFileDialog1.FileName);
+                }
+                catch
+                {
+                    MessageBox.Show("The file chosen is not a picture.");
+                    return;
+                }
                 this.leftPicLocation.Text = openFileDialog1.FileName;
                 this.theLastFileLocation = openFileDialog1.FileName;
-                Image thePic = Image.FromFile(theLastFileLocation);
                 this.leftPictureHeight.Text = thePic.Size.Height.ToString();
                 this.leftPictureWidth.Text = thePic.Size.Width.ToString();
+                thePic.Dispose();
             }
         }
 
@@ -875,17 +906,28 @@ namespace WindowsApplication4
             if (this.theLastFileLocation == "")
                 openFileDialog1.InitialDirectory = "c:\\";
             else
-                openFileDialog1.InitialDirectory = this.theLastFileLocation;
+                openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(this.theLastFileLocation);
             openFileDialog1.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
             openFileDialog1.FilterIndex = 2;
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
+                Image thePic;
+                // A file that is not a picture is refused, and the boxes keep what they held.
+                try
+                {
+                    thePic = Image.FromFile(openFileDialog1.FileName);
+                }
+                catch
+                {
+                    MessageBox.Show("The file chosen is not a picture.");
+                    return;
+                }
                 this.rightPicLocation.Text = openFileDialog1.FileName;
                 this.theLastFileLocation = openFileDialog1.FileName;
-                Image thePic = Image.FromFile(theLastFileLocation);
                 this.rightPictureHeight.Text = thePic.Size.Height.ToString();
                 this.rightPictureWidth.Text = thePic.Size.Width.ToString();
+                thePic.Dispose();
             }
         }
 
@@ -1054,12 +1096,41 @@ namespace WindowsApplication4
             return theMessage;
         }
 
+        /// <summary>
+        /// Placement needs both size boxes to hold numbers. Shows what is wrong and returns false
+        /// when one does not.
+        /// </summary>
+        public bool CheckPictureSize(string arrowName, TextBox picHeight, TextBox picWidth)
+        {
+            string theMessage = "";
+            try
+            {
+                int.Parse(picHeight.Text);
+            }
+            catch
+            {
+                theMessage += "The " + arrowName + " Picture Height is not a number.\n";
+            }
+            try
+            {
+                int.Parse(picWidth.Text);
+            }
+            catch
+            {
+                theMessage += "The " + arrowName + " Picture width is not a number.\n";
+            }
+            if (theMessage != "")
+                MessageBox.Show(theMessage);
+            return theMessage == "";
+        }
+
         private void PlaceItButton1_Click(object sender, System.EventArgs e)
         {
-            // Placement runs only when both size boxes have text. Those sizes are parsed into the
-            // row.
+            // Placement runs only when both size boxes hold numbers. Those sizes are parsed into
+            // the row.
             if (this.upPictureHeight.Text != string.Empty &&
-                this.upPictureWidth.Text != string.Empty)
+                this.upPictureWidth.Text != string.Empty &&
+                this.CheckPictureSize("up", this.upPictureHeight, this.upPictureWidth))
             {
                 // The rows placed so far are passed in along with the screen size and this
                 // picture's size.
@@ -1071,6 +1142,7 @@ namespace WindowsApplication4
                 // a[0] is the chosen screen x and a[1] is the chosen y. They are written back into
                 // the coordinate boxes below.
                 int[] a = thePlace.ScreenPosition;
+                thePlace.Dispose();
 
                 // The array has one more row than BoxesToDraw. It becomes BoxesToDraw only when
                 // this arrow has no row yet.
@@ -1119,7 +1191,8 @@ namespace WindowsApplication4
         private void PlaceItButton2_Click_1(object sender, System.EventArgs e)
         {
             if (this.downPictureHeight.Text != string.Empty &&
-                this.downPictureWidth.Text != string.Empty)
+                this.downPictureWidth.Text != string.Empty &&
+                this.CheckPictureSize("down", this.downPictureHeight, this.downPictureWidth))
             {
                 PlacementWindow thePlace = new PlacementWindow(BoxesToDraw,ScreenSizeX,ScreenSizeY,
                     int.Parse(this.downPictureHeight.Text), int.Parse(this.downPictureWidth.Text));
@@ -1127,6 +1200,7 @@ namespace WindowsApplication4
                 thePlace.ShowDialog();
 
                 int[] a = thePlace.ScreenPosition;
+                thePlace.Dispose();
 
                 int[,] newArray = new int[BoxesToDraw.Length / 4 + 1, 4];
 
@@ -1166,7 +1240,8 @@ namespace WindowsApplication4
         private void PlaceItButton3_Click_1(object sender, System.EventArgs e)
         {
             if (this.leftPictureHeight.Text != string.Empty &&
-                this.leftPictureWidth.Text != string.Empty)
+                this.leftPictureWidth.Text != string.Empty &&
+                this.CheckPictureSize("left", this.leftPictureHeight, this.leftPictureWidth))
             {
                 PlacementWindow thePlace = new PlacementWindow(BoxesToDraw,ScreenSizeX,ScreenSizeY,
                     int.Parse(this.leftPictureHeight.Text), int.Parse(this.leftPictureWidth.Text));
@@ -1174,6 +1249,7 @@ namespace WindowsApplication4
                 thePlace.ShowDialog();
 
                 int[] a = thePlace.ScreenPosition;
+                thePlace.Dispose();
 
                 int[,] newArray = new int[BoxesToDraw.Length / 4 + 1, 4];
 
@@ -1213,7 +1289,8 @@ namespace WindowsApplication4
         private void PlaceItButton4_Click_1(object sender, System.EventArgs e)
         {
             if (this.rightPictureHeight.Text != string.Empty &&
-                this.rightPictureWidth.Text != string.Empty)
+                this.rightPictureWidth.Text != string.Empty &&
+                this.CheckPictureSize("right", this.rightPictureHeight, this.rightPictureWidth))
             {
                 PlacementWindow thePlace = new PlacementWindow(BoxesToDraw,ScreenSizeX,ScreenSizeY,
                     int.Parse(this.rightPictureHeight.Text), int.Parse(this.rightPictureWidth.Text));
@@ -1221,6 +1298,7 @@ namespace WindowsApplication4
                 thePlace.ShowDialog();
 
                 int[] a = thePlace.ScreenPosition;
+                thePlace.Dispose();
 
                 int[,] newArray = new int[BoxesToDraw.Length / 4 + 1, 4];
 

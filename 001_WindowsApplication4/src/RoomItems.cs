@@ -376,6 +376,7 @@ namespace WindowsApplication4
 				x.ShowDialog(); //Show the placement window to grab the image grid info.
 
 				int[] posArr = x.ScreenPosition; //Grab the info to update the text boxes.
+				x.Dispose();
 
 				// Index 0 holds X and index 1 holds Y.
 				ScreenX.Text = posArr[0].ToString();
@@ -421,7 +422,7 @@ namespace WindowsApplication4
 					invInTheRoom.CopyTo(temp, 0);
 					temp[invInTheRoom.Length] = new InvInRoom();
 					// The stored name carries the "RoomItem." prefix; the double-click handler
-					// strips it again by splitting on '.'.
+					// strips it again at the first '.'.
 					temp[invInTheRoom.Length].Name = "RoomItem." + ItemName.Text;
 					temp[invInTheRoom.Length].ScreenX = int.Parse(ScreenX.Text);
 					temp[invInTheRoom.Length].ScreenY = int.Parse(ScreenY.Text);
@@ -493,6 +494,9 @@ namespace WindowsApplication4
 
 		private void SelectedItemListBox_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// An emptied list has nothing to show.
+			if(SelectedItemListBox.SelectedItem == null)
+				return;
 			int pos = 0;
 			// Finds the entry whose stored name, including the prefix, equals the selected text.
 			for(; (pos < invInTheRoom.Length) && 
@@ -510,14 +514,16 @@ namespace WindowsApplication4
 
 		private void SelectedItemListBox_DoubleClick(object sender, System.EventArgs e)
 		{
+			if(SelectedItemListBox.SelectedItem == null)
+				return;
 			isThisAnUpdate = true;
 			int pos = 0;
 			for(; (pos < invInTheRoom.Length) && 
 				(SelectedItemListBox.SelectedItem.ToString() != invInTheRoom[pos].Name); pos++); 
 		
-			// Takes the text between the first and second dots, so "RoomItem.Key" gives "Key", and
-			// "RoomItem.Old.Key" gives only "Old".
-			ItemName.Text = invInTheRoom[pos].Name.Split('.')[1];
+			// Takes the text after the first dot, so "RoomItem.Key" gives "Key", and
+			// "RoomItem.Old.Key" gives "Old.Key".
+			ItemName.Text = invInTheRoom[pos].Name.Substring(invInTheRoom[pos].Name.IndexOf('.') + 1);
 			ScreenX.Text = invInTheRoom[pos].ScreenX.ToString();
 			ScreenY.Text = invInTheRoom[pos].ScreenY.ToString();
 			initiallyVisible.Checked = invInTheRoom[pos].Visible;
@@ -563,6 +569,9 @@ namespace WindowsApplication4
 					for(int i = pos + 1; i < invInTheRoom.Length; i++) 
 						temp[i-1] = invInTheRoom[i];
 					invInTheRoom = temp;
+					// The item open for editing moves down one slot when one before it goes.
+					if(isThisAnUpdate && pos < position)
+						position--;
 					UpdateTheSelectedItemListBox();
 				}
 			}

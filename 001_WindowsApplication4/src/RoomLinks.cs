@@ -382,6 +382,7 @@ namespace WindowsApplication4
 			thePlace.ShowDialog();
 
 			int[] posArr = thePlace.ScreenPosition;
+			thePlace.Dispose();
 			ScreenX.Text = posArr[0].ToString();
 			ScreenY.Text = posArr[1].ToString();
 		}

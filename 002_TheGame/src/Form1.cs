@@ -542,6 +542,10 @@ namespace The_Game
 
 					
 					graphicsObj.DrawString(this.currentMessage, TheFont, linearBrush, new RectangleF(x,y, width, height), stringFormat);
+					backgroundColor.Dispose();
+					linearBrush.Dispose();
+					stringFormat.Dispose();
+					TheFont.Dispose();
 					System.Drawing.Image tempImg = this.systemButtons[4].TheImage;
 					Rectangle theRectangle = new Rectangle(this.systemButtons[4].SystemPoint.X, this.systemButtons[4].SystemPoint.Y, this.systemButtons[4].Width, this.systemButtons[4].Height);
 					graphicsObj.DrawImage(tempImg, theRectangle);
@@ -572,6 +576,7 @@ namespace The_Game
 				System.Drawing.Font TheFont = new System.Drawing.Font("Sylfaen",30);
 				currentMessage = "Welcome To Team Mephisto's Dynamic Game Engine";
 				graphicsObj.DrawString(this.currentMessage, TheFont, linearBrush, new RectangleF(248,56,544,112), stringFormat);
+				TheFont.Dispose();
                 
 				TheFont = new System.Drawing.Font("Sylfaen",20);
 				System.Drawing.Pen myPen = new System.Drawing.Pen(System.Drawing.Color.Black, 1);
@@ -596,10 +601,15 @@ namespace The_Game
 				graphicsObj.DrawRectangle(myPen, 384,440,280,40);
 				if(showAbout)
 				{
+					TheFont.Dispose();
 					TheFont = new System.Drawing.Font("Sylfaen",10);
 					currentMessage = "Alex Rowan\nJordan Hale\nCasey Marlow\n\nThe Northfield College Has express written consent to suck our souls dry or at least this is what Dana Reese has made clear to us.";
 					graphicsObj.DrawString(this.currentMessage, TheFont, linearBrush, new RectangleF(384,544,280,144), stringFormat);
 				}
+				linearBrush.Dispose();
+				stringFormat.Dispose();
+				TheFont.Dispose();
+				myPen.Dispose();
 
 			}
 			else if (this.TheCurrentGameState == GameState.Won)
@@ -615,6 +625,9 @@ namespace The_Game
 				
 				currentMessage = this.gameInstance.Credits;
 				graphicsObj.DrawString(this.currentMessage, TheFont, linearBrush, new RectangleF(10,10,1004,692), stringFormat);
+				linearBrush.Dispose();
+				stringFormat.Dispose();
+				TheFont.Dispose();
 			}
 		}
 
@@ -761,8 +774,8 @@ namespace The_Game
 			System.Drawing.Point pointOfClick = this.PointToClient(Cursor.Position);
 			int x = pointOfClick.X, y = pointOfClick.Y;
             
-			// Any exception while handling a click ends the handler at the empty catch below.
-			// Changes already made before the throw stay in place.
+			// Any exception while handling a click ends the handler at the catch below, which
+			// shows its message. Changes already made before the throw stay in place.
 			bool alreadyHandled = false;
 			try
 			{
@@ -874,7 +887,7 @@ namespace The_Game
 										{
 											if(this.CurrentGameButtonState != GameButtonState.LastAction)
 											{
-												ActionShowMessage(actionsLeftToComplete[aindex].Split(';')[1]);
+												ActionShowMessage(actionsLeftToComplete[aindex].Split(new char[] { ';' }, 2)[1]);
 												if(actionsLeftToComplete.Length - 1 != aindex)
 												{
 													// Example: with 4 entries left and ShowMessage at
@@ -1098,7 +1111,7 @@ namespace The_Game
 															ActionPlaySound(actions[i].Split(';')[1]);
 														else if(actions[i].Split(';')[0] == "ShowMessage")
 														{
-															ActionShowMessage(actions[i].Split(';')[1]);
+															ActionShowMessage(actions[i].Split(new char[] { ';' }, 2)[1]);
 															if(actions.Length - 1 != i)
 															{
 																// Worked example: with 5 actions and ShowMessage at
@@ -1212,7 +1225,7 @@ namespace The_Game
 															ActionPlaySound(actions[i].Split(';')[1]);
 														else if(actions[i].Split(';')[0] == "ShowMessage")
 														{
-															ActionShowMessage(actions[i].Split(';')[1]);
+															ActionShowMessage(actions[i].Split(new char[] { ';' }, 2)[1]);
 															if(actions.Length - 1 != i)
 															{
 																this.actionsLeftToComplete = new string[actions.Length - (i+1)];
@@ -1396,9 +1409,10 @@ namespace The_Game
 
 			}
 			}
-			catch
+			catch(Exception ex)
 			{
-				// errors while handling a click are ignored
+				// an error while handling a click is shown to the player
+				MessageBox.Show(ex.Message);
 			}
 		}
 		/// <summary>
