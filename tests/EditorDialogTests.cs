@@ -33,6 +33,28 @@ namespace Tests
 			refusal = EditorSession.Refused(f, handler, s.Form);
 		}
 
+		/// <summary>
+		/// Runs a dialog's handler that opens one more dialog, lets method fill that one, and
+		/// fails when that fails. open lists the dialogs already open under it.
+		/// </summary>
+		void Nested(Form f, string handler, string method, params Form[] open)
+		{
+			Form[] ignored = new Form[open.Length + 2];
+			open.CopyTo(ignored, 0);
+			ignored[open.Length] = s.Form;
+			ignored[open.Length + 1] = f;
+			Drive d = new Drive(this, method, ignored);
+			Priv.Click(f, handler);
+			if(d.Failure != null)
+				throw new Exception("driving the dialog failed", d.Failure);
+			Assert.True(d.Answered);
+		}
+
+		void AcceptTheEmptyList(Form f)
+		{
+			Priv.Click(f, "Accept_Click");
+		}
+
 		static void Select(Form f, string listBox, string item)
 		{
 			((ListBox)Priv.Get(f, listBox)).SelectedItem = item;
@@ -100,6 +122,28 @@ namespace Tests
 			((Button)Priv.Get(f, "DoneButton")).PerformClick();
 		}
 
+		void EditAroundADottedName(Form f)
+		{
+			Priv.Text(f, "ObjectiveName", "Get.Key");
+			Priv.Click(f, "CreateObjective_Click");
+			Priv.Text(f, "ObjectiveName", "End");
+			Priv.Click(f, "CreateObjective_Click");
+			Select(f, "CreatedObjectives", "Get.Key.False");
+			Priv.Click(f, "CreatedObjectives_DoubleClick");
+			Assert.Equal("Get.Key", Priv.Ctl(f, "ObjectiveName").Text);
+			((RadioButton)Priv.Get(f, "TrueRadioButton")).Checked = true;
+			Priv.Click(f, "CreateObjective_Click");
+			// An objective open for editing keeps its place when one before it is removed.
+			Select(f, "CreatedObjectives", "End.False");
+			Priv.Click(f, "CreatedObjectives_DoubleClick");
+			Select(f, "CreatedObjectives", "Start.True");
+			new Press("Yes", With(f));
+			Priv.Click(f, "DeleteCurrentlySelected_Click");
+			Priv.Text(f, "ObjectiveName", "Finish");
+			Priv.Click(f, "CreateObjective_Click");
+			((Button)Priv.Get(f, "DoneButton")).PerformClick();
+		}
+
 		[Fact]
 		public void ObjectivesAreKeptOnDone()
 		{
@@ -107,6 +151,11 @@ namespace Tests
 			s.Open("GameObjectives_Click", this, "AddStartObjective");
 			Assert.Equal("Start", s.Game.GameObjectives[0].GameObjectiveName);
 			Assert.True(s.Game.GameObjectives[0].BoolValue);
+			s.Open("GameObjectives_Click", this, "EditAroundADottedName");
+			Assert.Equal(2, s.Game.GameObjectives.Length);
+			Assert.Equal("Get.Key", s.Game.GameObjectives[0].GameObjectiveName);
+			Assert.True(s.Game.GameObjectives[0].BoolValue);
+			Assert.Equal("Finish", s.Game.GameObjectives[1].GameObjectiveName);
 		}
 
 		void AddGold(Form f)
@@ -164,6 +213,10 @@ namespace Tests
 			Assert.Equal("Take", s.Game.TheGameButtons[0].Name);
 			Assert.Equal("Inventory", s.Game.TheGameButtons[3].Name);
 			Assert.Equal(70, s.Game.TheGameButtons[2].ScreenX);
+			s.Open("GameButtons_Click", s, "RefuseANonPictureAndAWordSize");
+			Assert.Contains("The file chosen is not a picture.", s.RefusedPicture);
+			Assert.Contains("The Take Picture Height is not a number.", s.RefusedSize);
+			Assert.Equal(20, s.Game.TheGameButtons[0].PicHeight);
 		}
 
 		void FormatTheMessageBox(Form f)
@@ -212,6 +265,9 @@ namespace Tests
 		[Fact]
 		public void RoomsAreCreatedSelectedEditedAndDeleted()
 		{
+			// Before a game exists there is no room to delete or open.
+			Assert.Contains("There are currently no rooms to delete.", EditorSession.Refused(s.Form, "DeleteRoom_Click"));
+			s.Click("AlreadyCreatedRooms_DoubleClick");
 			s.Setup();
 			s.Type("RoomName", "Hall");
 			s.Click("CheckRoomName_Click");
@@ -242,6 +298,27 @@ namespace Tests
 			s.Click("DeleteRoom_Click");
 			Assert.Single(s.Game.AllRooms);
 			Assert.Equal("Hall", s.Game.AllRooms[0].Name);
+			// A room open for editing keeps its place when a room before it is deleted, and
+			// "No Wav" takes its wav away.
+			s.StartRoom("Cellar");
+			s.Type("WavFileLocation", s.Files.Wav("cellar"));
+			s.Click("CreateRoom_Click");
+			rooms.SelectedItem = "Cellar";
+			s.Click("AlreadyCreatedRooms_DoubleClick");
+			((CheckBox)Priv.Get(s.Form, "NoWavcb")).Checked = true;
+			rooms.SelectedItem = "Hall";
+			new Press("Yes", s.Form);
+			s.Click("DeleteRoom_Click");
+			s.Click("CreateRoom_Click");
+			Assert.Single(s.Game.AllRooms);
+			Assert.Equal("Cellar", s.Game.AllRooms[0].Name);
+			Assert.Null(s.Game.AllRooms[0].WavFileLocation);
+			// Deleting the last room empties the list, and a double-click on it opens nothing.
+			new Press("Yes", s.Form);
+			s.Click("DeleteRoom_Click");
+			Assert.Empty(s.Game.AllRooms);
+			s.Click("AlreadyCreatedRooms_DoubleClick");
+			Assert.False(Priv.Ctl(s.Form, "CreateRoom").Enabled);
 		}
 
 		void PickCellar(Form f)
@@ -299,6 +376,30 @@ namespace Tests
 			Priv.Click(f, "DoneButton_Click");
 		}
 
+		void EditAfterAnEarlierDelete(Form f)
+		{
+			Select(f, "GameItemsListBox", "Coin");
+			Priv.Text(f, "ScreenX", "5");
+			Priv.Text(f, "ScreenY", "5");
+			Priv.Click(f, "AddItemButton_Click");
+			// An item open for editing keeps its place when an item before it is deleted.
+			Select(f, "SelectedItemListBox", "RoomItem.Coin");
+			Priv.Click(f, "SelectedItemListBox_DoubleClick");
+			Select(f, "SelectedItemListBox", "RoomItem.Key");
+			new Press("Yes", With(f));
+			Priv.Click(f, "DeleteItemButton_Click");
+			Priv.Text(f, "ScreenX", "300");
+			Priv.Click(f, "AddItemButton_Click");
+			Ed.InvInRoom[] items = (Ed.InvInRoom[])Priv.Get(f, "invInTheRoom");
+			Assert.Equal("RoomItem.Coin", items[0].Name);
+			Assert.Equal(300, items[0].ScreenX);
+			// Deleting the last item empties the list, and a double-click on it opens nothing.
+			new Press("Yes", With(f));
+			Priv.Click(f, "DeleteItemButton_Click");
+			Priv.Click(f, "SelectedItemListBox_DoubleClick");
+			Priv.Click(f, "DoneButton_Click");
+		}
+
 		[Fact]
 		public void RoomItemsArePlacedOncePerRoom()
 		{
@@ -310,6 +411,8 @@ namespace Tests
 			Assert.Single(s.TempRoom.InvItemsInRoom);
 			Assert.Equal("RoomItem.Key", s.TempRoom.InvItemsInRoom[0].Name);
 			Assert.Equal(220, s.TempRoom.InvItemsInRoom[0].ScreenX);
+			s.Open("RoomItems_Click", this, "EditAfterAnEarlierDelete");
+			Assert.Empty(s.TempRoom.InvItemsInRoom);
 		}
 
 		void PickStart(Form f)
@@ -328,7 +431,7 @@ namespace Tests
 
 		void AddTheAction(Form f)
 		{
-			string[] parts = actionToAdd.Split(';');
+			string[] parts = actionToAdd.Split(new char[] { ';' }, 2);
 			Select(f, "PossibleActions", parts[0]);
 			if(parts.Length > 1)
 				Priv.Text(f, "Parameter1", parts[1]);
@@ -342,8 +445,26 @@ namespace Tests
 			Priv.Click(f, "AddActionButton_Click");
 		}
 
+		Form character;
+
+		void MoveToNoRoom(Form f)
+		{
+			Select(f, "PossibleActions", "MoveTo");
+			Nested(f, "SelectParameter1_Click", "AcceptTheEmptyList", character);
+			Assert.Equal("", Priv.Ctl(f, "Parameter1").Text);
+			Priv.Click(f, "button1_Click");
+		}
+
+		void KeepTheMessage(Form f)
+		{
+			Assert.Equal("Hello; friend", Priv.Ctl(f, "Parameter1").Text);
+			Assert.Equal("", Priv.Ctl(f, "Parameter2").Text);
+			Priv.Click(f, "DoneButton_Click");
+		}
+
 		void MakeTheGuard(Form f)
 		{
+			character = f;
 			Priv.Text(f, "CharacterName", "Guard");
 			Priv.Text(f, "Discription", "A stern guard.");
 			Priv.Text(f, "ImageLocation", s.Files.Picture("guard", 30, 30));
@@ -353,8 +474,13 @@ namespace Tests
 			Priv.Text(f, "ScreenY", "200");
 			new Drive(this, "PickStart", With(f));
 			Priv.Click(f, "AddChatDialogButton_Click");
-			AddAction(f, "ShowMessage;Hello");
+			AddAction(f, "ShowMessage;Hello; friend");
 			AddAction(f, "WinGame");
+			// With no room yet, MoveTo's room list is empty.
+			Nested(f, "AddActionButton_Click", "MoveToNoRoom");
+			// A message with a ';' of its own opens for editing whole.
+			((ListBox)Priv.Get(f, "ActionsListBox")).SelectedIndex = 0;
+			Nested(f, "ActionsListBox_DoubleClick", "KeepTheMessage");
 			new Drive(this, "PickCoin", With(f));
 			Priv.Click(f, "AddAcceptedItemButton_Click");
 			AddAction(f, "GiveUser;Key");
@@ -377,7 +503,7 @@ namespace Tests
 			Assert.Single(s.TempRoom.TheCharacters);
 			Assert.Equal("Character.Guard", c.Name);
 			Assert.Equal("Start", c.TheChatDialogs[0].TheGameObjective);
-			Assert.Equal(new string[] { "ShowMessage;Hello", "WinGame" }, c.TheChatDialogs[0].Actions);
+			Assert.Equal(new string[] { "ShowMessage;Hello; friend", "WinGame" }, c.TheChatDialogs[0].Actions);
 			Assert.Equal("Coin", c.TheItemAcc[0].Name);
 			Assert.Equal(new string[] { "GiveUser;Key" }, c.TheItemAcc[0].Actions);
 		}
@@ -421,10 +547,23 @@ namespace Tests
 			return path + ".xml";
 		}
 
+		CloseIt exitRefusal;
+
+		void ExitWithASave(Form f)
+		{
+			exitRefusal = new CloseIt(f, s.Form);
+			ModalAnswer.FindButton(f, "Yes").PerformClick();
+		}
+
 		[Fact]
 		public void TheOpeningRoomIsPickedAndSaved()
 		{
 			s.Setup();
+			// Exit with a save that is refused keeps the editor open.
+			new Drive(this, "ExitWithASave", s.Form);
+			s.Click("menuItem3_Click");
+			Assert.Contains("Please specify an opening room where the player will begin the game.", exitRefusal.Seen);
+			Assert.True(s.Form.Visible);
 			Assert.Contains("No room have been created yet.", EditorSession.Refused(s.Form, "FindOpeningRoom_Click"));
 			s.StartRoom("Hall");
 			((CheckBox)Priv.Get(s.Form, "NoWavcb")).Checked = true;
@@ -451,6 +590,16 @@ namespace Tests
 				Assert.Equal("RoomLink.Cellar", again.Game.AllRooms[1].AllRoomLinks[0].DestinationRoom);
 				Assert.Equal(450, again.Game.TheMessageBoxConfig.PicScreenY);
 			}
+			// A room open for editing is dropped by a load, so the next name starts a new room.
+			((ListBox)Priv.Get(s.Form, "AlreadyCreatedRooms")).SelectedItem = "Cellar";
+			s.Click("AlreadyCreatedRooms_DoubleClick");
+			new Press("Yes", s.Form);
+			new ChooseFile(path, s.Form);
+			s.Click("LoadGame_Click");
+			s.StartRoom("Attic");
+			((CheckBox)Priv.Get(s.Form, "NoWavcb")).Checked = true;
+			s.Click("CreateRoom_Click");
+			Assert.Equal(3, s.Game.AllRooms.Length);
 		}
 
 		[Fact]

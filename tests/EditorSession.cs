@@ -97,6 +97,27 @@ namespace Tests
 			((Button)Priv.Get(f, "Accept")).PerformClick();
 		}
 
+		public string RefusedPicture;
+		public string RefusedSize;
+
+		/// <summary>
+		/// Picks a file that is not a picture for the first row, and places that row with a word
+		/// for its height; keeps both refusals, puts the height back and accepts.
+		/// </summary>
+		void RefuseANonPictureAndAWordSize(Form f)
+		{
+			string picture = Priv.Ctl(f, "upPicLocation").Text;
+			ChooseFile choose = new ChooseFile(Files.Wav("notapicture"), f, Form);
+			CloseAfter box = new CloseAfter(choose, f, Form);
+			Priv.Click(f, "upArrowb_Click");
+			RefusedPicture = box.Seen;
+			Xunit.Assert.Equal(picture, Priv.Ctl(f, "upPicLocation").Text);
+			Priv.Text(f, "upPictureHeight", "tall");
+			RefusedSize = Refused(f, "PlaceItButton1_Click", Form);
+			Priv.Text(f, "upPictureHeight", "20");
+			((Button)Priv.Get(f, "Accept")).PerformClick();
+		}
+
 		/// <summary>
 		/// Checks a new room's name, and gives it a background and a description.
 		/// </summary>

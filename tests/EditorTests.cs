@@ -95,6 +95,10 @@ namespace Tests
 				Assert.Equal("right", s.Game.TheArrows[3].ArrowName);
 				Assert.Equal(100, s.Game.TheArrows[3].ScreenX);
 				Assert.True(Priv.Ctl(s.Form, "RoomName").Enabled);
+				s.Open("RoomArrows_Click", s, "RefuseANonPictureAndAWordSize");
+				Assert.Contains("The file chosen is not a picture.", s.RefusedPicture);
+				Assert.Contains("The up Picture Height is not a number.", s.RefusedSize);
+				Assert.Equal(20, s.Game.TheArrows[0].PicHeight);
 			}
 		}
 

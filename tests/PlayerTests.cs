@@ -223,19 +223,19 @@ namespace Tests
 		{
 			using(PlayerGame g = new PlayerGame())
 			{
-				g.Says("Start", "GiveUser;Gem", "ShowMessage;Hello", "MakeVisible;Hall;RoomItem.Gem", "CounterAdjust;Gold;2", "ShowMessage;Bye");
+				g.Says("Start", "GiveUser;Gem", "ShowMessage;Hello; stranger", "MakeVisible;Hall;RoomItem.Gem", "CounterAdjust;Gold;2", "ShowMessage;Bye; for now");
 				g.Play();
 				g.ClickAt(PlayerGame.Talk);
 				g.ClickAt(PlayerGame.Guard);
 				Assert.Equal(new string[] { "Gem" }, g.Inventory);
-				Assert.Equal("Hello", g.Message);
+				Assert.Equal("Hello; stranger", g.Message);
 				Assert.Equal("CompleteActions", g.Verb);
 				Assert.Empty(g.LoadedGuard(g.Form).TheChatDialogs);
 				// While the chain waits, other clicks are consumed.
 				g.ClickAt(PlayerGame.Key);
-				Assert.Equal("Hello", g.Message);
+				Assert.Equal("Hello; stranger", g.Message);
 				g.ClickAt(PlayerGame.Arrow);
-				Assert.Equal("Bye", g.Message);
+				Assert.Equal("Bye; for now", g.Message);
 				Assert.Equal(new string[] { "RoomLink.Cellar", "RoomItem.Key", "Character.Guard", "RoomItem.Gem" }, g.Shown());
 				g.ClickAt(PlayerGame.Arrow);
 				Assert.Equal("Nothing", g.Verb);
@@ -299,6 +299,7 @@ namespace Tests
 					"ChangeObjectiveToTrue;Met", "ChangeObjectiveToFalse;Met", "ChangeObjectiveToTrue;Start",
 					"MakeInvisible;Hall;RoomItem.Key", "Remove;Inventory;Coin", "Remove;Hall;RoomLink.Cellar",
 					"MakeVisible;Hall;RoomItem.Gem", "PlaySound;" + bell);
+				g.Says("Start", "CounterAdjust;Gold;lots");
 				g.Play();
 				g.ClickAt(PlayerGame.Talk);
 				g.ClickAt(PlayerGame.Guard);
@@ -312,6 +313,13 @@ namespace Tests
 				Assert.False(gi.AllRooms[0].AllRoomLinks[0].Visible);
 				Assert.True(gi.AllRooms[0].InvItemsInRoom[1].Visible);
 				Assert.Contains(bell + ": Running", g.Out.ToString());
+				// An action that cannot be carried out is reported to the player.
+				CloseIt box = new CloseIt(g.Form);
+				g.ClickAt(PlayerGame.Talk);
+				g.ClickAt(PlayerGame.Guard);
+				box.Stop();
+				Assert.NotNull(box.Seen);
+				Assert.Equal(5, gi.GameCounters[0].Score);
 			}
 		}
 

@@ -147,6 +147,25 @@ namespace Tests
 	}
 
 	/// <summary>
+	/// Closes the next window that is not a file dialog once another answer has been given, such
+	/// as the message that follows a file dialog.
+	/// </summary>
+	public class CloseAfter : CloseIt
+	{
+		private ModalAnswer first;
+
+		public CloseAfter(ModalAnswer theFirst, params Form[] ignoredForms) : base(ignoredForms)
+		{
+			first = theFirst;
+		}
+
+		protected override bool Wants(Form f)
+		{
+			return first.Answered && FindAll(f, typeof(ComboBox)).Length < 2;
+		}
+	}
+
+	/// <summary>
 	/// Presses a MessageBox's button, such as Yes.
 	/// </summary>
 	public class Press : ModalAnswer
