@@ -14,10 +14,16 @@ namespace Tests
 		{
 			using(EditorSession s = new EditorSession())
 			{
+				// The game-wide dialogs open only once there is a game.
+				string[] dialogs = new string[] { "GameButtons", "GameObjectives", "CounterWindow", "MessageBoxFormat", "Credits" };
+				foreach(string d in dialogs)
+					Assert.False(Priv.Ctl(s.Form, d).Enabled);
 				s.Type("GameName", "  Quest ");
 				s.Click("SetGameName_Click");
 				Assert.Equal("Quest", s.Game.GameName);
 				Assert.True(Priv.Ctl(s.Form, "ScreenSizeX").Enabled);
+				foreach(string d in dialogs)
+					Assert.True(Priv.Ctl(s.Form, d).Enabled);
 				s.Click("SetGameName_Click");
 				s.Type("GameName", "Saga");
 				s.Click("SetGameName_Click");

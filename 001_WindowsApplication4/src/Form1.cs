@@ -512,6 +512,7 @@ namespace WindowsApplication4
 			// 
 			// Credits
 			// 
+			this.Credits.Enabled = false;
 			this.Credits.Location = new System.Drawing.Point(8, 392);
 			this.Credits.Name = "Credits";
 			this.Credits.Size = new System.Drawing.Size(184, 23);
@@ -521,6 +522,7 @@ namespace WindowsApplication4
 			// 
 			// MessageBoxFormat
 			// 
+			this.MessageBoxFormat.Enabled = false;
 			this.MessageBoxFormat.Location = new System.Drawing.Point(8, 360);
 			this.MessageBoxFormat.Name = "MessageBoxFormat";
 			this.MessageBoxFormat.Size = new System.Drawing.Size(184, 23);
@@ -530,6 +532,7 @@ namespace WindowsApplication4
 			// 
 			// CounterWindow
 			// 
+			this.CounterWindow.Enabled = false;
 			this.CounterWindow.Location = new System.Drawing.Point(8, 328);
 			this.CounterWindow.Name = "CounterWindow";
 			this.CounterWindow.Size = new System.Drawing.Size(184, 23);
@@ -539,6 +542,7 @@ namespace WindowsApplication4
 			// 
 			// GameButtons
 			// 
+			this.GameButtons.Enabled = false;
 			this.GameButtons.Location = new System.Drawing.Point(8, 264);
 			this.GameButtons.Name = "GameButtons";
 			this.GameButtons.Size = new System.Drawing.Size(184, 23);
@@ -548,6 +552,7 @@ namespace WindowsApplication4
 			// 
 			// GameObjectives
 			// 
+			this.GameObjectives.Enabled = false;
 			this.GameObjectives.Location = new System.Drawing.Point(8, 296);
 			this.GameObjectives.Name = "GameObjectives";
 			this.GameObjectives.Size = new System.Drawing.Size(184, 24);
@@ -806,6 +811,11 @@ namespace WindowsApplication4
 					this.SaveOpeningRoom.Enabled = true;
 					this.FindOpeningRoom.Enabled = true;
 					this.GameItemsButton.Enabled = true;
+					this.GameButtons.Enabled = true;
+					this.GameObjectives.Enabled = true;
+					this.CounterWindow.Enabled = true;
+					this.MessageBoxFormat.Enabled = true;
+					this.Credits.Enabled = true;
 
 				}
 			}
@@ -1547,6 +1557,11 @@ namespace WindowsApplication4
 					ScreenSizeX.Enabled = false;
 					ScreenSizeY.Enabled = false;
 					this.GameItemsButton.Enabled = true;
+					this.GameButtons.Enabled = true;
+					this.GameObjectives.Enabled = true;
+					this.CounterWindow.Enabled = true;
+					this.MessageBoxFormat.Enabled = true;
+					this.Credits.Enabled = true;
 					this.RoomArrows.Enabled = true;
 					this.OpeningRoom.Enabled = true;
 					// The opening room is shown locked, matching the state SaveOpeningRoom
