@@ -848,17 +848,10 @@ namespace WindowsApplication4
 			openFileDialog1.RestoreDirectory = true ;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				Image anImage;
 				// A file that is not a picture is refused, and the boxes keep what they held.
-				try
-				{
-					anImage = Image.FromFile(openFileDialog1.FileName);
-				}
-				catch
-				{
-					MessageBox.Show("The file chosen is not a picture.");
+				Image anImage = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+				if(anImage == null)
 					return;
-				}
 				upPicLocation.Text = openFileDialog1.FileName;
 				theLastFileLocation = openFileDialog1.FileName;
 				upPictureHeight.Text = anImage.Size.Height.ToString();
@@ -883,17 +876,10 @@ namespace WindowsApplication4
 			openFileDialog1.RestoreDirectory = true ;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				Image anImage;
 				// A file that is not a picture is refused, and the boxes keep what they held.
-				try
-				{
-					anImage = Image.FromFile(openFileDialog1.FileName);
-				}
-				catch
-				{
-					MessageBox.Show("The file chosen is not a picture.");
+				Image anImage = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+				if(anImage == null)
 					return;
-				}
 				downPicLocation.Text = openFileDialog1.FileName;
 				theLastFileLocation = openFileDialog1.FileName;
 				downPictureHeight.Text = anImage.Size.Height.ToString();
@@ -917,17 +903,10 @@ namespace WindowsApplication4
 			openFileDialog1.RestoreDirectory = true ;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				Image anImage;
 				// A file that is not a picture is refused, and the boxes keep what they held.
-				try
-				{
-					anImage = Image.FromFile(openFileDialog1.FileName);
-				}
-				catch
-				{
-					MessageBox.Show("The file chosen is not a picture.");
+				Image anImage = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+				if(anImage == null)
 					return;
-				}
 				leftPicLocation.Text = openFileDialog1.FileName;
 				theLastFileLocation = openFileDialog1.FileName;
 				leftPictureHeight.Text = anImage.Size.Height.ToString();
@@ -951,17 +930,10 @@ namespace WindowsApplication4
 			openFileDialog1.RestoreDirectory = true ;
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				Image anImage;
 				// A file that is not a picture is refused, and the boxes keep what they held.
-				try
-				{
-					anImage = Image.FromFile(openFileDialog1.FileName);
-				}
-				catch
-				{
-					MessageBox.Show("The file chosen is not a picture.");
+				Image anImage = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+				if(anImage == null)
 					return;
-				}
 				rightPicLocation.Text = openFileDialog1.FileName;
 				theLastFileLocation = openFileDialog1.FileName;
 				rightPictureHeight.Text = anImage.Size.Height.ToString();
@@ -1057,34 +1029,6 @@ namespace WindowsApplication4
 		}
 
 		/// <summary>
-		/// Placement needs both size boxes to hold numbers. Shows what is wrong and returns false
-		/// when one does not.
-		/// </summary>
-		public bool CheckPictureSize(string arrowName, TextBox picHeight, TextBox picWidth)
-		{
-			string message = "";
-			try
-			{
-				int.Parse(picHeight.Text);
-			}
-			catch
-			{
-				message += "The "+arrowName+" Picture Height is not a number.\n";
-			}
-			try
-			{
-				int.Parse(picWidth.Text);
-			}
-			catch
-			{
-				message += "The "+arrowName+" Picture width is not a number.\n";
-			}
-			if(message != "")
-				MessageBox.Show(message);
-			return message == "";
-		}
-
-		/// <summary>
 		/// Each box that is not a valid int adds its own line, so one set can contribute up to four
 		/// lines. Negative numbers parse and are not reported here.
 		/// </summary>
@@ -1138,7 +1082,7 @@ namespace WindowsApplication4
 		{
 			// Placement needs a size, so nothing happens until both size boxes have text, normally
 			// after an image has been chosen, and a size that is not a number is refused.
-			if(upPictureHeight.Text!=string.Empty&&upPictureWidth.Text!=string.Empty&&CheckPictureSize("Take", upPictureHeight, upPictureWidth))
+			if(upPictureHeight.Text!=string.Empty&&upPictureWidth.Text!=string.Empty&&PlacementWindow.CheckPictureSize("Take", upPictureHeight, upPictureWidth))
 			{
 				PlacementWindow thisWindow = new PlacementWindow(this.BoxesToDraw,ScreenSizeX, ScreenSizeY,int.Parse(upPictureHeight.Text),int.Parse(upPictureWidth.Text));
 				thisWindow.FouthParentForm = this;
@@ -1191,7 +1135,7 @@ namespace WindowsApplication4
 		/// </summary>
 		private void PlaceItButton2_Click_1(object sender, System.EventArgs e)
 		{
-			if(downPictureHeight.Text!=string.Empty&&downPictureWidth.Text!=string.Empty&&CheckPictureSize("Give", downPictureHeight, downPictureWidth))
+			if(downPictureHeight.Text!=string.Empty&&downPictureWidth.Text!=string.Empty&&PlacementWindow.CheckPictureSize("Give", downPictureHeight, downPictureWidth))
 			{
 				PlacementWindow thisWindow = new PlacementWindow(this.BoxesToDraw,ScreenSizeX, ScreenSizeY,int.Parse(downPictureHeight.Text),int.Parse(downPictureWidth.Text));
 				thisWindow.FouthParentForm = this;
@@ -1233,7 +1177,7 @@ namespace WindowsApplication4
 		/// </summary>
 		private void PlaceItButton3_Click_1(object sender, System.EventArgs e)
 		{
-			if(leftPictureHeight.Text!=string.Empty&&leftPictureWidth.Text!=string.Empty&&CheckPictureSize("Talk", leftPictureHeight, leftPictureWidth))
+			if(leftPictureHeight.Text!=string.Empty&&leftPictureWidth.Text!=string.Empty&&PlacementWindow.CheckPictureSize("Talk", leftPictureHeight, leftPictureWidth))
 			{
 				PlacementWindow thisWindow = new PlacementWindow(this.BoxesToDraw,ScreenSizeX, ScreenSizeY,int.Parse(leftPictureHeight.Text),int.Parse(leftPictureWidth.Text));
 				thisWindow.FouthParentForm = this;
@@ -1275,7 +1219,7 @@ namespace WindowsApplication4
 		/// </summary>
 		private void PlaceItButton4_Click_1(object sender, System.EventArgs e)
 		{
-			if(rightPictureHeight.Text!=string.Empty&&rightPictureWidth.Text!=string.Empty&&CheckPictureSize("Inventory", rightPictureHeight, rightPictureWidth))
+			if(rightPictureHeight.Text!=string.Empty&&rightPictureWidth.Text!=string.Empty&&PlacementWindow.CheckPictureSize("Inventory", rightPictureHeight, rightPictureWidth))
 			{
 				PlacementWindow thisWindow = new PlacementWindow(this.BoxesToDraw,ScreenSizeX, ScreenSizeY,int.Parse(rightPictureHeight.Text),int.Parse(rightPictureWidth.Text));
 				thisWindow.FouthParentForm = this;

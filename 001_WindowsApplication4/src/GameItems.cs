@@ -339,18 +339,11 @@ namespace WindowsApplication4
 			openFileDialog1.RestoreDirectory = true;
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				Image thePic;
 				// The image is loaded only to read its size.
 				// A file that is not a picture is refused, and the boxes keep what they held.
-				try
-				{
-					thePic = Image.FromFile(openFileDialog1.FileName);
-				}
-				catch
-				{
-					MessageBox.Show("The file chosen is not a picture.");
+				Image thePic = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+				if(thePic == null)
 					return;
-				}
 				this.PictureLocation.Text = openFileDialog1.FileName;
 				this.theLastFileLocation = openFileDialog1.FileName;
 				this.PicHeight.Text = thePic.Size.Height.ToString();

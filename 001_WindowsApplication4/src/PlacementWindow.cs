@@ -152,6 +152,51 @@ namespace WindowsApplication4
 			}
 		}
 
+		/// <summary>
+		/// Loads a picked picture so that its size can be read. A file that is not a picture is
+		/// refused with a message, and null is returned.
+		/// </summary>
+		public static Image LoadThePicture(string fileName)
+		{
+			try
+			{
+				return Image.FromFile(fileName);
+			}
+			catch
+			{
+				MessageBox.Show("The file chosen is not a picture.");
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Placement needs both size boxes to hold numbers. Shows what is wrong and returns false
+		/// when one does not.
+		/// </summary>
+		public static bool CheckPictureSize(string pictureName, TextBox picHeight, TextBox picWidth)
+		{
+			string message = "";
+			try
+			{
+				int.Parse(picHeight.Text);
+			}
+			catch
+			{
+				message += "The " + pictureName + " Picture Height is not a number.\n";
+			}
+			try
+			{
+				int.Parse(picWidth.Text);
+			}
+			catch
+			{
+				message += "The " + pictureName + " Picture width is not a number.\n";
+			}
+			if(message != "")
+				MessageBox.Show(message);
+			return message == "";
+		}
+
 		private void PlacementWindow_Click(object o, System.EventArgs e)
 		{
 

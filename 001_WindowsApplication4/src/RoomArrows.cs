@@ -805,19 +805,12 @@ namespace WindowsApplication4
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Image thePic;
                 // The image is loaded only to read its size. Height and width fill the size boxes,
                 // so they match the file picked.
                 // A file that is not a picture is refused, and the boxes keep what they held.
-                try
-                {
-                    thePic = Image.FromFile(openFileDialog1.FileName);
-                }
-                catch
-                {
-                    MessageBox.Show("The file chosen is not a picture.");
+                Image thePic = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+                if (thePic == null)
                     return;
-                }
                 this.upPicLocation.Text = openFileDialog1.FileName;
                 this.theLastFileLocation = openFileDialog1.FileName;
                 this.upPictureHeight.Text = thePic.Size.Height.ToString();
@@ -842,17 +835,10 @@ namespace WindowsApplication4
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Image thePic;
                 // A file that is not a picture is refused, and the boxes keep what they held.
-                try
-                {
-                    thePic = Image.FromFile(openFileDialog1.FileName);
-                }
-                catch
-                {
-                    MessageBox.Show("The file chosen is not a picture.");
+                Image thePic = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+                if (thePic == null)
                     return;
-                }
                 this.downPicLocation.Text = openFileDialog1.FileName;
                 this.theLastFileLocation = openFileDialog1.FileName;
                 this.downPictureHeight.Text = thePic.Size.Height.ToString();
@@ -877,17 +863,10 @@ namespace WindowsApplication4
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Image thePic;
                 // A file that is not a picture is refused, and the boxes keep what they held.
-                try
-                {
-                    thePic = Image.FromFile(openFileDialog1.FileName);
-                }
-                catch
-                {
-                    MessageBox.Show("The file chosen is not a picture.");
+                Image thePic = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+                if (thePic == null)
                     return;
-                }
                 this.leftPicLocation.Text = openFileDialog1.FileName;
                 this.theLastFileLocation = openFileDialog1.FileName;
                 this.leftPictureHeight.Text = thePic.Size.Height.ToString();
@@ -912,17 +891,10 @@ namespace WindowsApplication4
             openFileDialog1.RestoreDirectory = true;
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Image thePic;
                 // A file that is not a picture is refused, and the boxes keep what they held.
-                try
-                {
-                    thePic = Image.FromFile(openFileDialog1.FileName);
-                }
-                catch
-                {
-                    MessageBox.Show("The file chosen is not a picture.");
+                Image thePic = PlacementWindow.LoadThePicture(openFileDialog1.FileName);
+                if (thePic == null)
                     return;
-                }
                 this.rightPicLocation.Text = openFileDialog1.FileName;
                 this.theLastFileLocation = openFileDialog1.FileName;
                 this.rightPictureHeight.Text = thePic.Size.Height.ToString();
@@ -1096,41 +1068,13 @@ namespace WindowsApplication4
             return theMessage;
         }
 
-        /// <summary>
-        /// Placement needs both size boxes to hold numbers. Shows what is wrong and returns false
-        /// when one does not.
-        /// </summary>
-        public bool CheckPictureSize(string arrowName, TextBox picHeight, TextBox picWidth)
-        {
-            string theMessage = "";
-            try
-            {
-                int.Parse(picHeight.Text);
-            }
-            catch
-            {
-                theMessage += "The " + arrowName + " Picture Height is not a number.\n";
-            }
-            try
-            {
-                int.Parse(picWidth.Text);
-            }
-            catch
-            {
-                theMessage += "The " + arrowName + " Picture width is not a number.\n";
-            }
-            if (theMessage != "")
-                MessageBox.Show(theMessage);
-            return theMessage == "";
-        }
-
         private void PlaceItButton1_Click(object sender, System.EventArgs e)
         {
             // Placement runs only when both size boxes hold numbers. Those sizes are parsed into
             // the row.
             if (this.upPictureHeight.Text != string.Empty &&
                 this.upPictureWidth.Text != string.Empty &&
-                this.CheckPictureSize("up", this.upPictureHeight, this.upPictureWidth))
+                PlacementWindow.CheckPictureSize("up", this.upPictureHeight, this.upPictureWidth))
             {
                 // The rows placed so far are passed in along with the screen size and this
                 // picture's size.
@@ -1192,7 +1136,7 @@ namespace WindowsApplication4
         {
             if (this.downPictureHeight.Text != string.Empty &&
                 this.downPictureWidth.Text != string.Empty &&
-                this.CheckPictureSize("down", this.downPictureHeight, this.downPictureWidth))
+                PlacementWindow.CheckPictureSize("down", this.downPictureHeight, this.downPictureWidth))
             {
                 PlacementWindow thePlace = new PlacementWindow(BoxesToDraw,ScreenSizeX,ScreenSizeY,
                     int.Parse(this.downPictureHeight.Text), int.Parse(this.downPictureWidth.Text));
@@ -1241,7 +1185,7 @@ namespace WindowsApplication4
         {
             if (this.leftPictureHeight.Text != string.Empty &&
                 this.leftPictureWidth.Text != string.Empty &&
-                this.CheckPictureSize("left", this.leftPictureHeight, this.leftPictureWidth))
+                PlacementWindow.CheckPictureSize("left", this.leftPictureHeight, this.leftPictureWidth))
             {
                 PlacementWindow thePlace = new PlacementWindow(BoxesToDraw,ScreenSizeX,ScreenSizeY,
                     int.Parse(this.leftPictureHeight.Text), int.Parse(this.leftPictureWidth.Text));
@@ -1290,7 +1234,7 @@ namespace WindowsApplication4
         {
             if (this.rightPictureHeight.Text != string.Empty &&
                 this.rightPictureWidth.Text != string.Empty &&
-                this.CheckPictureSize("right", this.rightPictureHeight, this.rightPictureWidth))
+                PlacementWindow.CheckPictureSize("right", this.rightPictureHeight, this.rightPictureWidth))
             {
                 PlacementWindow thePlace = new PlacementWindow(BoxesToDraw,ScreenSizeX,ScreenSizeY,
                     int.Parse(this.rightPictureHeight.Text), int.Parse(this.rightPictureWidth.Text));
