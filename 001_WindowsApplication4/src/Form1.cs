@@ -935,6 +935,7 @@ namespace WindowsApplication4
 				theRoomLinks.ShowDialog();
 				// The links are taken back however the dialog was closed.
 				tempRoom.AllRoomLinks = theRoomLinks.RoomLinksToSendBack;
+				theRoomLinks.Dispose();
 			}
 			else
 			{
@@ -1355,6 +1356,7 @@ namespace WindowsApplication4
 				this.RoomName.Enabled = true;
 				this.CheckRoomName.Enabled = true;
 			}
+			theRoomArrows.Dispose();
 		}
 
 		#endregion
@@ -1628,6 +1630,7 @@ namespace WindowsApplication4
 				newWindow.TheOtherParentForm = this;
 				newWindow.ShowDialog();
 				string foundRoom = newWindow.RoomSelected;
+				newWindow.Dispose();
 				// The box takes whatever RoomSelected holds after the chooser closes.
 				OpeningRoom.Text = foundRoom;
 			}
@@ -1673,6 +1676,7 @@ namespace WindowsApplication4
 			gi.ShowDialog();
 			// The item list is taken back however the dialog was closed.
 			this.gameInstance.InvItems = gi.invItemsToSendBack;
+			gi.Dispose();
 		}
 		#endregion
 
@@ -1697,6 +1701,7 @@ namespace WindowsApplication4
 				ri.ShowDialog();
 				// The room's items are replaced by the dialog's result however it was closed.
 				tempRoom.InvItemsInRoom = ri.invInTheRoom;
+				ri.Dispose();
 			}
 		}
 		#endregion
@@ -1717,6 +1722,7 @@ namespace WindowsApplication4
 				GameButton[] dataToReturn = gbm.ButtonsToSendBack;
 				this.gameInstance.TheGameButtons = dataToReturn;
 			}
+			gbm.Dispose();
 		}
 		#endregion
 
@@ -1736,6 +1742,7 @@ namespace WindowsApplication4
 				GameObjective[] dataToReturn = gom.ObjectivesToSendBack;
 				this.gameInstance.GameObjectives = dataToReturn;
 			}
+			gom.Dispose();
 		}
 		#endregion
 
@@ -1749,6 +1756,7 @@ namespace WindowsApplication4
 			gcf.ShowDialog();
 			// The counters are replaced by the dialog's result however it was closed.
 			this.gameInstance.GameCounters = gcf.gameCounterToPassBack;
+			gcf.Dispose();
 		}
 		#endregion
 
@@ -1761,6 +1769,7 @@ namespace WindowsApplication4
 			mbff.ShowDialog();
 			// The message box settings are replaced by the dialog's result however it was closed.
 			this.gameInstance.TheMessageBoxConfig = mbff.messageBoxToSendBack;
+			mbff.Dispose();
 		}
 		#endregion
 
@@ -1774,6 +1783,7 @@ namespace WindowsApplication4
 
 			// The room's characters are replaced by the dialog's result however it was closed.
 			this.tempRoom.TheCharacters = mac.allCharacters;
+			mac.Dispose();
 		}
 		#endregion
 
@@ -1793,6 +1803,7 @@ namespace WindowsApplication4
 			theCredits.AParentForm = this;
 			// The credits are replaced by the dialog's result however it was closed.
 			this.gameInstance.Credits = theCredits.creditsToPassBack;
+			theCredits.Dispose();
 		}
 		#endregion
 

@@ -864,6 +864,7 @@ namespace WindowsApplication4
 			ObjectiveLookUp theLookUp = new ObjectiveLookUp(theGameInstance.GameObjectives);
 			theLookUp.AParentForm = this;
 			theLookUp.ShowDialog();
+			theLookUp.Dispose();
 			// null means the look up was closed without a choice.
 			if(theLookUp.GameObjectiveToSendBack == null)
 				return;
@@ -914,6 +915,7 @@ namespace WindowsApplication4
 			ChoiceWindowForGameItems theChoice = new ChoiceWindowForGameItems(theGameInstance, "Item", false);
 			theChoice.AnotherParentForm = this;
 			theChoice.ShowDialog();
+			theChoice.Dispose();
 			// null means the choice was cancelled.
 			if(theChoice.valueToSendBack == null)
 				return;
@@ -963,6 +965,7 @@ namespace WindowsApplication4
 			AddAction theAction = new AddAction(theGameInstance, theGameInstance.GameObjectives);
 			theAction.AParentForm = this;
 			theAction.ShowDialog();
+			theAction.Dispose();
 			// An empty result means there is nothing to add.
 			if(theAction.ActionsToSendBack == string.Empty)
 				return;
@@ -985,6 +988,7 @@ namespace WindowsApplication4
 			AddAction theAction = new AddAction(theGameInstance, theGameInstance.GameObjectives, actions[pos]);
 			theAction.AParentForm = this;
 			theAction.ShowDialog();
+			theAction.Dispose();
 			// An empty result (the dialog's own cancel) keeps the old action.
 			if(theAction.ActionsToSendBack == string.Empty)
 				return;

@@ -355,6 +355,7 @@ namespace WindowsApplication4
 			// RoomSelected stays null when the choice was cancelled.
 			if(theChoiceWindow.RoomSelected != null)
 				DestinationRoomName.Text = theChoiceWindow.RoomSelected;
+			theChoiceWindow.Dispose();
 		}
 
 		private void PlaceItButton_Click(object sender, System.EventArgs e)

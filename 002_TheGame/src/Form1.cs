@@ -827,6 +827,7 @@ namespace The_Game
 							xs.Serialize(sw,gameInstance);
 							sw.Close();
 						}
+						saveDialog.Dispose();
 					}
 				if((384 <= x && 664 >= x) && (312 <= y && 352 >= y))
 				{
@@ -839,6 +840,7 @@ namespace The_Game
 					openDialog.RestoreDirectory = true ;
 					if(openDialog.ShowDialog() == DialogResult.OK )
 						tempBool = LoadGame(openDialog.FileName);
+					openDialog.Dispose();
 					// After a load the cache of the game before is emptied and the buttons and the
 					// opening room are built; the adjacent cache is filled when Play is clicked.
 					if(tempBool)
