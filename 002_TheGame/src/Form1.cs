@@ -94,7 +94,7 @@ namespace The_Game
 		/// </summary>
 		public string InventoryToUse = "";
 		private StatWindow statWindow = new StatWindow();
-		private string currentMessage = @"BLHAHABA ahgdhsgish BLHAHABA ahgdhsgish BLHAHABA ahgdhsgishBLHAHABA ahgdhsgish BLHAHABA ahgdhsgish BLHAHABA ";
+		private string currentMessage = "";
 		public User theUser = new User();
 		/// <summary>
 		/// Actions still to run after a ShowMessage paused a chain. They are consumed on the next
@@ -265,27 +265,26 @@ namespace The_Game
 		/// </summary>
 		public void LoadAnAdjacentRoom(string aRoom)
 		{
-			//1) for each
 			RoomLinks[] rl = new RoomLinks[0];
-			int kyle = FindRoomIndex(aRoom);
+			int roomIndex = FindRoomIndex(aRoom);
 			// Only entries that are visible now are built. Later visibility changes are patched
 			// into this copy by ActionMakeVisible, ActionMakeInvisible and ActionRemove.
-			foreach(ARoomLink asdf in gameInstance.AllRooms[kyle].AllRoomLinks)
+			foreach(ARoomLink link in gameInstance.AllRooms[roomIndex].AllRoomLinks)
 			{
-				if(asdf.Visible)
+				if(link.Visible)
 				{
 					RoomLinks[] temp = new RoomLinks[rl.Length + 1];
 					rl.CopyTo(temp,0);
 					temp[rl.Length] = new RoomLinks();
-					temp[rl.Length].TheImage = System.Drawing.Image.FromFile(asdf.PictureLocation);
-					temp[rl.Length].Height = asdf.PicHeight;
-					temp[rl.Length].Width = asdf.PicWidth;
-					temp[rl.Length].Name = asdf.DestinationRoom;
-					temp[rl.Length].SystemPoint = new Point(asdf.ScreenX,asdf.ScreenY);
+					temp[rl.Length].TheImage = System.Drawing.Image.FromFile(link.PictureLocation);
+					temp[rl.Length].Height = link.PicHeight;
+					temp[rl.Length].Width = link.PicWidth;
+					temp[rl.Length].Name = link.DestinationRoom;
+					temp[rl.Length].SystemPoint = new Point(link.ScreenX,link.ScreenY);
 					rl = temp;
 				}
 			}
-			foreach(InvInRoom iir in gameInstance.AllRooms[kyle].InvItemsInRoom)
+			foreach(InvInRoom iir in gameInstance.AllRooms[roomIndex].InvItemsInRoom)
 			{
 				if(iir.Visible)
 				{
@@ -310,7 +309,7 @@ namespace The_Game
 					rl = temp;
 				}
 			}
-			foreach(Character c in gameInstance.AllRooms[kyle].TheCharacters)
+			foreach(Character c in gameInstance.AllRooms[roomIndex].TheCharacters)
 			{
 				if (c.InitialyVisible)
 				{
@@ -328,11 +327,11 @@ namespace The_Game
 			RoomHolding[] temp1 = new RoomHolding[allAdjacentRooms.Length + 1];
 			allAdjacentRooms.CopyTo(temp1,0);
 			temp1[allAdjacentRooms.Length] = new RoomHolding();
-			temp1[allAdjacentRooms.Length].Name = gameInstance.AllRooms[kyle].Name;
+			temp1[allAdjacentRooms.Length].Name = gameInstance.AllRooms[roomIndex].Name;
 			temp1[allAdjacentRooms.Length].TheRoomLinks = rl;
-			temp1[allAdjacentRooms.Length].WavFileLocation = gameInstance.AllRooms[kyle].WavFileLocation;
-			temp1[allAdjacentRooms.Length].BackGroundPicLocation = gameInstance.AllRooms[kyle].BackGroundPicLocation;
-			temp1[allAdjacentRooms.Length].Discription = gameInstance.AllRooms[kyle].Description;
+			temp1[allAdjacentRooms.Length].WavFileLocation = gameInstance.AllRooms[roomIndex].WavFileLocation;
+			temp1[allAdjacentRooms.Length].BackGroundPicLocation = gameInstance.AllRooms[roomIndex].BackGroundPicLocation;
+			temp1[allAdjacentRooms.Length].Discription = gameInstance.AllRooms[roomIndex].Description;
 			allAdjacentRooms = temp1;
 		}
 		/// <summary>
@@ -341,25 +340,24 @@ namespace The_Game
 		/// </summary>
 		public void LoadTheRoom(string aRoom)
 		{
-			//1) for each
 			RoomLinks[] rl = new RoomLinks[0];
-			int kyle = FindRoomIndex(aRoom);
-			foreach(ARoomLink asdf in gameInstance.AllRooms[kyle].AllRoomLinks)
+			int roomIndex = FindRoomIndex(aRoom);
+			foreach(ARoomLink link in gameInstance.AllRooms[roomIndex].AllRoomLinks)
 			{
-				if(asdf.Visible)
+				if(link.Visible)
 				{
 					RoomLinks[] temp = new RoomLinks[rl.Length + 1];
 					rl.CopyTo(temp,0);
 					temp[rl.Length] = new RoomLinks();
-					temp[rl.Length].TheImage = System.Drawing.Image.FromFile(asdf.PictureLocation);
-					temp[rl.Length].Height = asdf.PicHeight;
-					temp[rl.Length].Width = asdf.PicWidth;
-					temp[rl.Length].Name = asdf.DestinationRoom;
-					temp[rl.Length].SystemPoint = new Point(asdf.ScreenX,asdf.ScreenY);
+					temp[rl.Length].TheImage = System.Drawing.Image.FromFile(link.PictureLocation);
+					temp[rl.Length].Height = link.PicHeight;
+					temp[rl.Length].Width = link.PicWidth;
+					temp[rl.Length].Name = link.DestinationRoom;
+					temp[rl.Length].SystemPoint = new Point(link.ScreenX,link.ScreenY);
 					rl = temp;
 				}
 			}
-			foreach(InvInRoom iir in gameInstance.AllRooms[kyle].InvItemsInRoom)
+			foreach(InvInRoom iir in gameInstance.AllRooms[roomIndex].InvItemsInRoom)
 			{
 				if(iir.Visible)
 				{
@@ -382,7 +380,7 @@ namespace The_Game
 					rl = temp;
 				}
 			}
-			foreach(Character c in gameInstance.AllRooms[kyle].TheCharacters)
+			foreach(Character c in gameInstance.AllRooms[roomIndex].TheCharacters)
 			{
 				if (c.InitialyVisible)
 				{
@@ -397,12 +395,12 @@ namespace The_Game
 					rl = temp;
 				}
 			}
-			currentRoomInMemory.Name = gameInstance.AllRooms[kyle].Name;
+			currentRoomInMemory.Name = gameInstance.AllRooms[roomIndex].Name;
 			currentRoomInMemory.TheRoomLinks = rl;
-			currentRoomInMemory.WavFileLocation = gameInstance.AllRooms[kyle].WavFileLocation;
-			currentRoomInMemory.BackGroundPicLocation = gameInstance.AllRooms[kyle].BackGroundPicLocation;
-			currentRoomInMemory.Discription = gameInstance.AllRooms[kyle].Description;
-			currentMessage = this.gameInstance.AllRooms[kyle].Description;
+			currentRoomInMemory.WavFileLocation = gameInstance.AllRooms[roomIndex].WavFileLocation;
+			currentRoomInMemory.BackGroundPicLocation = gameInstance.AllRooms[roomIndex].BackGroundPicLocation;
+			currentRoomInMemory.Discription = gameInstance.AllRooms[roomIndex].Description;
+			currentMessage = this.gameInstance.AllRooms[roomIndex].Description;
 		}
 		/// <summary>
 		/// Refreshes the allAdjacentRooms cache from the links of roomName, so that a link click
@@ -420,25 +418,25 @@ namespace The_Game
 				RoomIsConnectedTo[i] = gameInstance.AllRooms[index].AllRoomLinks[i].DestinationRoom;
 
 			//2) for each in memory, from the last, so that a removal skips no entry
-			bool hasSomething = true;
+			bool notLinked = true;
 			for(int i = allAdjacentRooms.Length - 1; i >= 0; i--)
 			{
-				hasSomething = true;
+				notLinked = true;
 				for(int j = 0; j < RoomIsConnectedTo.Length; j++)
 				{
 					if(allAdjacentRooms[i].Name == RoomIsConnectedTo[j].Split('.')[1])
 					{
-						hasSomething = false;
+						notLinked = false;
 						break;
 					}
 				}
 				//4) if not remove room from memory
-				if (hasSomething)
+				if (notLinked)
 					RemoveRoomFromMemory(i);
 			}
 			bool isInMemory = false;
 			//3) for each room thats suppose to be in memory make sure it is
-			//put the ones that are in memory in properRoomsInMemory
+			//put the ones that are in memory in RoomsInMemoryThatAreNeeded
 			string[] RoomsInMemoryThatAreNeeded = new string[0];
 			// Collects the linked rooms that are already cached.
 			for(int i = 0; i < RoomIsConnectedTo.Length; i++)
@@ -464,22 +462,21 @@ namespace The_Game
 
 			//++++++++++now go back through and figure what rooms arent already in memory but need to be
 			string[] RoomsToBeLoaded = new string[0];
-			// In this pass isInMemory == true means the room is not among the cached ones and must
-			// be loaded. Example: links to A, B and C with only B cached give RoomsToBeLoaded =
-			// {A, C}.
-			isInMemory = true;
+			// mustBeLoaded stays true when the room is not among the cached ones. Example: links to
+			// A, B and C with only B cached give RoomsToBeLoaded = {A, C}.
+			bool mustBeLoaded = true;
 			for(int i = 0; i < RoomIsConnectedTo.Length; i++)
 			{
-				isInMemory = true;
+				mustBeLoaded = true;
 				for(int j = 0; j < RoomsInMemoryThatAreNeeded.Length; j++)
 				{
 					if(RoomsInMemoryThatAreNeeded[j] == RoomIsConnectedTo[i].Split('.')[1])
 					{
-						isInMemory = false;
+						mustBeLoaded = false;
 						break;
 					}
 				}
-				if(isInMemory)
+				if(mustBeLoaded)
 				{
 					string[] temp = new string[RoomsToBeLoaded.Length + 1];
 					RoomsToBeLoaded.CopyTo(temp,0);
@@ -546,22 +543,19 @@ namespace The_Game
 					linearBrush.Dispose();
 					stringFormat.Dispose();
 					TheFont.Dispose();
-					System.Drawing.Image tempImg = this.systemButtons[4].TheImage;
 					Rectangle theRectangle = new Rectangle(this.systemButtons[4].SystemPoint.X, this.systemButtons[4].SystemPoint.Y, this.systemButtons[4].Width, this.systemButtons[4].Height);
-					graphicsObj.DrawImage(tempImg, theRectangle);
+					graphicsObj.DrawImage(this.systemButtons[4].TheImage, theRectangle);
 
 				}
 				for(int i = 0; i < 4; i++)
 				{
-					System.Drawing.Image tempImg = this.systemButtons[i].TheImage;
 					Rectangle theRectangle = new Rectangle(this.systemButtons[i].SystemPoint.X, this.systemButtons[i].SystemPoint.Y, this.systemButtons[i].Width, this.systemButtons[i].Height);
-					graphicsObj.DrawImage(tempImg, theRectangle);
+					graphicsObj.DrawImage(this.systemButtons[i].TheImage, theRectangle);
 				}
 				foreach(RoomLinks rl in this.currentRoomInMemory.TheRoomLinks)
 				{
-					System.Drawing.Image tempImg = rl.TheImage;
 					Rectangle theRectangle = new Rectangle(rl.SystemPoint.X, rl.SystemPoint.Y, rl.Width, rl.Height);
-					graphicsObj.DrawImage(tempImg, theRectangle);
+					graphicsObj.DrawImage(rl.TheImage, theRectangle);
 				}	
 			}
 			else if (this.TheCurrentGameState == GameState.Menu)
@@ -635,8 +629,7 @@ namespace The_Game
 		{
 			this.Controls.Clear();
 			currentMessage = this.currentRoomInMemory.Discription;
-			System.Drawing.Image tempImg = System.Drawing.Image.FromFile(this.currentRoomInMemory.BackGroundPicLocation);
-			this.BackgroundImage = tempImg; 
+			this.BackgroundImage = System.Drawing.Image.FromFile(this.currentRoomInMemory.BackGroundPicLocation);
 			// A room without a sound stops the previous room's sound. Stop is called only while a
 			// graph exists, which the Running and Paused states imply.
 			if(this.currentRoomInMemory.WavFileLocation != null)
@@ -650,24 +643,23 @@ namespace The_Game
 
 		}
 		/// <summary>
-		/// Switches to a room taken from the adjacent cache. If RoomName is not cached, kyle ends
+		/// Switches to a room taken from the adjacent cache. If RoomName is not cached, index ends
 		/// at allAdjacentRooms.Length and the assignment throws.
 		/// </summary>
 		public void DisplaySelectedRoom(string RoomName)
 		{
 			this.Controls.Clear();
-			int kyle = 0;
-			for(;kyle < allAdjacentRooms.Length; kyle++)
+			int index = 0;
+			for(;index < allAdjacentRooms.Length; index++)
 			{
-				if(allAdjacentRooms[kyle].Name == RoomName)
+				if(allAdjacentRooms[index].Name == RoomName)
 				{
 					break;
 				}
 			}
-			currentRoomInMemory = allAdjacentRooms[kyle];
+			currentRoomInMemory = allAdjacentRooms[index];
 			currentMessage = this.currentRoomInMemory.Discription;
-			System.Drawing.Image tempImg = System.Drawing.Image.FromFile(this.currentRoomInMemory.BackGroundPicLocation);
-			this.BackgroundImage = tempImg; 
+			this.BackgroundImage = System.Drawing.Image.FromFile(this.currentRoomInMemory.BackGroundPicLocation);
 			if(this.currentRoomInMemory.WavFileLocation != null)
 				this.PlayTheWav(this.currentRoomInMemory.WavFileLocation);
 			else if ((this.m_CurrentStatus == MediaStatus.Paused)||(this.m_CurrentStatus == MediaStatus.Running))
@@ -831,7 +823,7 @@ namespace The_Game
 					}
 				if((384 <= x && 664 >= x) && (312 <= y && 352 >= y))
 				{
-					bool tempBool = false;
+					bool loaded = false;
 					OpenFileDialog openDialog = new OpenFileDialog();
 					openDialog.Title = "Please Find the Back Ground Image";
 					openDialog.InitialDirectory = @"c:\" ;
@@ -839,11 +831,11 @@ namespace The_Game
 					openDialog.FilterIndex = 2 ;
 					openDialog.RestoreDirectory = true ;
 					if(openDialog.ShowDialog() == DialogResult.OK )
-						tempBool = LoadGame(openDialog.FileName);
+						loaded = LoadGame(openDialog.FileName);
 					openDialog.Dispose();
 					// After a load the cache of the game before is emptied and the buttons and the
 					// opening room are built; the adjacent cache is filled when Play is clicked.
-					if(tempBool)
+					if(loaded)
 					{
 						allAdjacentRooms = new RoomHolding[0];
 						LoadTheSystemButtonsIntoMemory();
@@ -1038,11 +1030,11 @@ namespace The_Game
 												}
 
 												//get index of char
-												for(int kyle = 0; kyle < this.gameInstance.AllRooms[openRoom].TheCharacters.Length; kyle++)
+												for(int charIndex = 0; charIndex < this.gameInstance.AllRooms[openRoom].TheCharacters.Length; charIndex++)
 												{
-													if(this.gameInstance.AllRooms[openRoom].TheCharacters[kyle].Name == this.currentRoomInMemory.TheRoomLinks[index].Name)
+													if(this.gameInstance.AllRooms[openRoom].TheCharacters[charIndex].Name == this.currentRoomInMemory.TheRoomLinks[index].Name)
 													{
-														this.currentMessage = this.gameInstance.AllRooms[openRoom].TheCharacters[kyle].Discription;
+														this.currentMessage = this.gameInstance.AllRooms[openRoom].TheCharacters[charIndex].Discription;
 														this.IsTheFormsMessageBoxShown = MessageBoxShown.Yes;
 													}
 												}
@@ -1077,12 +1069,12 @@ namespace The_Game
 
 												//check if inventory is needed
 												bool needed = false;
-												int kyle = 0;
+												int itemAccIndex = 0;
 												// Only the first ItemAcc whose Name equals the
 												// selected inventory item is used.
-												for(; kyle < this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheItemAcc.Length; kyle++)
+												for(; itemAccIndex < this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheItemAcc.Length; itemAccIndex++)
 												{
-													if(this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheItemAcc[kyle].Name == this.InventoryToUse)
+													if(this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheItemAcc[itemAccIndex].Name == this.InventoryToUse)
 													{
 														needed = true;
 														break;
@@ -1097,7 +1089,7 @@ namespace The_Game
 												else
 												{
 													//do the action
-													string[] actions = this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheItemAcc[kyle].Actions;
+													string[] actions = this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheItemAcc[itemAccIndex].Actions;
 
 													for(int i = 0; i < actions.Length; i++)
 													{
@@ -1122,9 +1114,9 @@ namespace The_Game
 																// entries. When ShowMessage is the last action
 																// nothing is stored, and the state stays as it was.
 																this.actionsLeftToComplete = new string[actions.Length - (i+1)];
-																int jim = 0;
+																int next = 0;
 																for(int index2 = i + 1; index2 < actions.Length; index2++)
-																	this.actionsLeftToComplete[jim++] = actions[index2];
+																	this.actionsLeftToComplete[next++] = actions[index2];
 																this.CurrentGameButtonState = GameButtonState.CompleteActions;
 															}
 															break;
@@ -1159,7 +1151,7 @@ namespace The_Game
 													// The used entry is removed even when the chain
 													// stopped early, so each accepted item works once
 													// per character.
-													this.RemoveThisItemAcc(openRoom,openChar,kyle);
+													this.RemoveThisItemAcc(openRoom,openChar,itemAccIndex);
 												}
 												if(this.CurrentGameButtonState != GameButtonState.CompleteActions)
 													this.CurrentGameButtonState = GameButtonState.Nothing;
@@ -1192,10 +1184,10 @@ namespace The_Game
 												for(; found < this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheChatDialogs.Length; found++)
 												{
 													//for each possible game objective check if the ChDialog is suppose to speak
-													int weFoundThis = 0;
-													for(; weFoundThis < this.gameInstance.GameObjectives.Length; weFoundThis++)
+													int objectiveIndex = 0;
+													for(; objectiveIndex < this.gameInstance.GameObjectives.Length; objectiveIndex++)
 													{
-														if(this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheChatDialogs[found].TheGameObjective == this.gameInstance.GameObjectives[weFoundThis].GameObjectiveName && this.gameInstance.GameObjectives[weFoundThis].BoolValue)
+														if(this.gameInstance.AllRooms[openRoom].TheCharacters[openChar].TheChatDialogs[found].TheGameObjective == this.gameInstance.GameObjectives[objectiveIndex].GameObjectiveName && this.gameInstance.GameObjectives[objectiveIndex].BoolValue)
 														{
 															speaking = true;
 															break;
@@ -1231,9 +1223,9 @@ namespace The_Game
 															if(actions.Length - 1 != i)
 															{
 																this.actionsLeftToComplete = new string[actions.Length - (i+1)];
-																int jim = 0;
+																int next = 0;
 																for(int index2 = i + 1; index2 < actions.Length; index2++)
-																	this.actionsLeftToComplete[jim++] = actions[index2];
+																	this.actionsLeftToComplete[next++] = actions[index2];
 																this.CurrentGameButtonState = GameButtonState.CompleteActions;
 															}
 															break;
@@ -1418,17 +1410,17 @@ namespace The_Game
 			}
 		}
 		/// <summary>
-		/// Returns cr's links without the entry at indexOfRoomToRemove. The index must be in range
+		/// Returns room's links without the entry at indexOfLinkToRemove. The index must be in range
 		/// and the list non-empty. ref lets the caller's field receive the new array.
 		/// </summary>
-		public void RemoveRoomLink(ref RoomHolding cr, int indexOfRoomToRemove)
+		public void RemoveRoomLink(ref RoomHolding room, int indexOfLinkToRemove)
 		{
-			RoomLinks[] temp = new RoomLinks[cr.TheRoomLinks.Length - 1];
-			for(int i = 0; i < indexOfRoomToRemove; i++)
-				temp[i] = cr.TheRoomLinks[i];
-			for(int i = indexOfRoomToRemove+1; i < cr.TheRoomLinks.Length; i++)
-				temp[i-1] = cr.TheRoomLinks[i];
-			cr.TheRoomLinks = temp;
+			RoomLinks[] temp = new RoomLinks[room.TheRoomLinks.Length - 1];
+			for(int i = 0; i < indexOfLinkToRemove; i++)
+				temp[i] = room.TheRoomLinks[i];
+			for(int i = indexOfLinkToRemove+1; i < room.TheRoomLinks.Length; i++)
+				temp[i-1] = room.TheRoomLinks[i];
+			room.TheRoomLinks = temp;
 		}
 		/// <summary>
 		/// Hides the item rather than deleting it, so its entry survives in a saved game. Both
@@ -1464,12 +1456,12 @@ namespace The_Game
 				temp[i-1] = this.gameInstance.AllRooms[roomIndex].TheCharacters[characterIndex].TheItemAcc[i];
 			this.gameInstance.AllRooms[roomIndex].TheCharacters[characterIndex].TheItemAcc = temp;
 		}
-		public void RemoveThisChatDialog(int roomIndex, int characterIndex, int itemIndex)
+		public void RemoveThisChatDialog(int roomIndex, int characterIndex, int dialogIndex)
 		{
 			ChatDialog[] temp = new ChatDialog[this.gameInstance.AllRooms[roomIndex].TheCharacters[characterIndex].TheChatDialogs.Length - 1];
-			for(int i = 0; i < itemIndex; i++)
+			for(int i = 0; i < dialogIndex; i++)
 				temp[i] = this.gameInstance.AllRooms[roomIndex].TheCharacters[characterIndex].TheChatDialogs[i];
-			for(int i = itemIndex+1; i < this.gameInstance.AllRooms[roomIndex].TheCharacters[characterIndex].TheChatDialogs.Length; i++)
+			for(int i = dialogIndex+1; i < this.gameInstance.AllRooms[roomIndex].TheCharacters[characterIndex].TheChatDialogs.Length; i++)
 				temp[i-1] = this.gameInstance.AllRooms[roomIndex].TheCharacters[characterIndex].TheChatDialogs[i];
 			this.gameInstance.AllRooms[roomIndex].TheCharacters[characterIndex].TheChatDialogs = temp;
 		}
@@ -1935,19 +1927,19 @@ namespace The_Game
 		/// </summary>
 		public void ActionChangeObjectiveToTrue(string parameters)
 		{
-			for(int kyle = 0; kyle < this.gameInstance.GameObjectives.Length; kyle++)
-				if(this.gameInstance.GameObjectives[kyle].GameObjectiveName == parameters)
+			for(int index = 0; index < this.gameInstance.GameObjectives.Length; index++)
+				if(this.gameInstance.GameObjectives[index].GameObjectiveName == parameters)
 				{
-					this.gameInstance.GameObjectives[kyle].BoolValue = true;
+					this.gameInstance.GameObjectives[index].BoolValue = true;
 					break;
 				}
 		}
 		public void ActionChangeObjectiveToFalse(string parameters)
 		{
-			for(int kyle = 0; kyle < this.gameInstance.GameObjectives.Length; kyle++)
-				if(this.gameInstance.GameObjectives[kyle].GameObjectiveName == parameters)
+			for(int index = 0; index < this.gameInstance.GameObjectives.Length; index++)
+				if(this.gameInstance.GameObjectives[index].GameObjectiveName == parameters)
 				{
-					this.gameInstance.GameObjectives[kyle].BoolValue = false;
+					this.gameInstance.GameObjectives[index].BoolValue = false;
 					break;
 				}
 		}
