@@ -1038,9 +1038,7 @@ namespace WindowsApplication4
 			//fix front of string
 			for (int x = 0; x < theString.Length; x++)
 			{
-				char theCharacter = theString[x];
-			
-				if(!Char.IsWhiteSpace(theCharacter))
+				if(!Char.IsWhiteSpace(theString[x]))
 				{
 					location = x;
 					break;
@@ -1141,27 +1139,27 @@ namespace WindowsApplication4
 		/// </summary>
 		private void CreateRoom_Click(object sender, System.EventArgs e)
 		{
-			string makeSureNull = "";
+			string errorMessage = "";
 			if(BackGroudImage.Text == string.Empty)
 			{
-				makeSureNull += "You need to specify a background image";
+				errorMessage += "You need to specify a background image";
 				if(WavFileLocation.Text == string.Empty && !NoWavcb.Checked)
 				{
-					makeSureNull += " and either specify a wav file location or that there is no wav";
+					errorMessage += " and either specify a wav file location or that there is no wav";
 				}
-				makeSureNull += '.';
+				errorMessage += '.';
 
-				MessageBox.Show(makeSureNull);
+				MessageBox.Show(errorMessage);
 			}
 			else if(WavFileLocation.Text == string.Empty && !NoWavcb.Checked)
 			{
-				makeSureNull += "You need to either specify a wav file location or that there is no wav.";
-				MessageBox.Show(makeSureNull);
+				errorMessage += "You need to either specify a wav file location or that there is no wav.";
+				MessageBox.Show(errorMessage);
 			}
 			else if(this.BackgroundImageDescriptionTextBox.Text == string.Empty)
 			{
-				makeSureNull += "You need to give a description of the background image.";
-				MessageBox.Show(makeSureNull);
+				errorMessage += "You need to give a description of the background image.";
+				MessageBox.Show(errorMessage);
 			}
 			else
 			{
@@ -1236,10 +1234,10 @@ namespace WindowsApplication4
 		
 			for(int x=0; x < allRooms.Length; x++)
 			{
-				string[] testThis = new string[listOfRooms.Length + 1];
-				listOfRooms.CopyTo(testThis, 0);
-				testThis[listOfRooms.Length] = allRooms[x].Name;
-				listOfRooms = testThis;
+				string[] temp = new string[listOfRooms.Length + 1];
+				listOfRooms.CopyTo(temp, 0);
+				temp[listOfRooms.Length] = allRooms[x].Name;
+				listOfRooms = temp;
 			}
 		
 			Array.Sort(listOfRooms);
@@ -1351,8 +1349,7 @@ namespace WindowsApplication4
 			// Cancel keeps the existing arrows and leaves the room controls unchanged.
 			if(DialogResult.Cancel != theRoomArrows.ShowDialog())
 			{
-				Arrows[] dataToReturn = theRoomArrows.ArrowsToSendBack;
-				this.gameInstance.TheArrows = dataToReturn;
+				this.gameInstance.TheArrows = theRoomArrows.ArrowsToSendBack;
 				this.RoomName.Enabled = true;
 				this.CheckRoomName.Enabled = true;
 			}
@@ -1367,8 +1364,8 @@ namespace WindowsApplication4
 		{
 			if(ScreenSizeX.Enabled == true)
 			{
-				string errorString = "";
-				string errorString2 = "";
+				string yError = "";
+				string xError = "";
 				int x = 0;
 				int y = 0;
 				// Int32.Parse throws on empty text, non-digits and values outside the int range.
@@ -1382,9 +1379,7 @@ namespace WindowsApplication4
 				}
 				catch
 				{
-					// errorString2 carries the X message and errorString the Y message, so X is
-					// always reported first.
-					errorString2 = trouble.Message;
+					xError = trouble.Message;
 				}
 				try
 				{
@@ -1392,23 +1387,23 @@ namespace WindowsApplication4
 				}
 				catch
 				{
-					errorString = trouble2.Message;
+					yError = trouble2.Message;
 				}
-				if( errorString2 != "" || errorString != "")
+				if( xError != "" || yError != "")
 				{
-					MessageBox.Show(errorString2 + errorString);
+					MessageBox.Show(xError + yError);
 				}
 				else
 				{
 					// Each side must be at least 200; exactly 200 is accepted.
 					if (x < 200)
-						errorString2 = "The screens X value must be larger then 200.";
+						xError = "The screens X value must be larger then 200.";
 					if (y < 200)
-						errorString = "The screens Y value must be larger then 200.";
+						yError = "The screens Y value must be larger then 200.";
 
-					if( errorString2 != "" || errorString != "")
+					if( xError != "" || yError != "")
 					{
-						MessageBox.Show(errorString2 + errorString);
+						MessageBox.Show(xError + yError);
 					}
 					else
 					{
@@ -1465,9 +1460,9 @@ namespace WindowsApplication4
 							FileLocation += ".xml";
 						// The whole GameInstance is written as XML through XmlSerializer, and
 						// LoadGame reads it back with the same type.
-						XmlSerializer test = new XmlSerializer(typeof(GameInstance)); 
+						XmlSerializer serializer = new XmlSerializer(typeof(GameInstance)); 
 						StreamWriter writer = new StreamWriter(FileLocation); 
-						test.Serialize(writer, this.gameInstance); 
+						serializer.Serialize(writer, this.gameInstance); 
 						writer.Close();
 						gameSaved = true;
 					}
@@ -1520,14 +1515,14 @@ namespace WindowsApplication4
 				{
 					FileLocation = openFileDialog1.FileName;
 					this.LastOpenSaveFileGame = Path.GetDirectoryName(openFileDialog1.FileName);
-					XmlSerializer test2 = new XmlSerializer(typeof(GameInstance));
+					XmlSerializer serializer = new XmlSerializer(typeof(GameInstance));
 					FileStream fs = new FileStream( FileLocation, System.IO.FileMode.Open);
 					// The loaded instance replaces the current one entirely, and the controls
 					// below are reset to match a game whose name, size and arrows are already set.
 					// A file that is not a saved game is refused and the current game kept.
 					try
 					{
-						this.gameInstance = (GameInstance)test2.Deserialize(fs);
+						this.gameInstance = (GameInstance)serializer.Deserialize(fs);
 					}
 					catch(Exception ex)
 					{
@@ -1600,13 +1595,11 @@ namespace WindowsApplication4
     
 			if(result == DialogResult.Yes)
 			{
-				object o = null;
-				EventArgs ev = null;
 				// Save is called directly with null arguments. The form closes when the save went
 				// through or there is no game, not when it is cancelled or refused for want of an
 				// opening room.
 				gameSaved = false;
-				SaveGame_Click(o,ev);
+				SaveGame_Click(null, null);
 				if(gameSaved || this.gameInstance == null)
 					this.Close();
 			}
@@ -1719,8 +1712,7 @@ namespace WindowsApplication4
 			// Cancel keeps the existing buttons.
 			if(DialogResult.Cancel != gbm.ShowDialog())
 			{
-				GameButton[] dataToReturn = gbm.ButtonsToSendBack;
-				this.gameInstance.TheGameButtons = dataToReturn;
+				this.gameInstance.TheGameButtons = gbm.ButtonsToSendBack;
 			}
 			gbm.Dispose();
 		}
@@ -1739,8 +1731,7 @@ namespace WindowsApplication4
 			// Cancel keeps the existing objectives.
 			if(DialogResult.Cancel != gom.ShowDialog())
 			{
-				GameObjective[] dataToReturn = gom.ObjectivesToSendBack;
-				this.gameInstance.GameObjectives = dataToReturn;
+				this.gameInstance.GameObjectives = gom.ObjectivesToSendBack;
 			}
 			gom.Dispose();
 		}
