@@ -34,7 +34,7 @@ namespace WindowsApplication4
         /// Callers read it through ActionsToSendBack after the dialog closes.
         /// </summary>
         private string actionsTosendBack = string.Empty;
-        private string BackGroundLocationStringStore = string.Empty;
+        private string WavFileLocationStringStore = string.Empty;
 
 
         public AddAction(GameInstance passedInGameInstance, GameObjective[] passedInObjectivesToSendBack)
@@ -353,8 +353,8 @@ namespace WindowsApplication4
                 OpenFileDialog theSound = new OpenFileDialog();
 
                 theSound.Title = "Please Find the Wav file";
-                if (BackGroundLocationStringStore == "") theSound.InitialDirectory = @"c:\";
-                else theSound.InitialDirectory = BackGroundLocationStringStore;
+                if (WavFileLocationStringStore == "") theSound.InitialDirectory = @"c:\";
+                else theSound.InitialDirectory = WavFileLocationStringStore;
                 theSound.Filter = "All files (*.*)|*.*|All files (*.*)|*.*";
                 // FilterIndex counts from 1, so 2 selects the second filter entry.
                 theSound.FilterIndex = 2 ;
@@ -366,7 +366,7 @@ namespace WindowsApplication4
                     Parameter1.Text = theSound.FileName;
                     // Stores the folder of the last chosen file, which becomes the starting
                     // location next time. The first time, the dialog starts at the drive root.
-                    BackGroundLocationStringStore = System.IO.Path.GetDirectoryName(theSound.FileName);
+                    WavFileLocationStringStore = System.IO.Path.GetDirectoryName(theSound.FileName);
                     
                 }
                 theSound.Dispose();

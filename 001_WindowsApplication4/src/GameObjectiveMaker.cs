@@ -222,11 +222,11 @@ namespace WindowsApplication4
 				if (CheckIfNameAlreadyUsed(ObjectiveName.Text))
 				{
 					string ObjectiveCheck = CreatedObjectives.Items[position].ToString();
-					string[] Parsed = new string[] { ObjectiveCheck.Substring(0, ObjectiveCheck.LastIndexOf('.')) };
+					string parsedName = ObjectiveCheck.Substring(0, ObjectiveCheck.LastIndexOf('.'));
 					// Items are listed in array order, so the item at position is the edited
 					// objective; a name clash is allowed only when it matches that objective's own
 					// name, ignoring case.
-					if (Parsed[0].ToLower() != ObjectiveName.Text.ToLower())
+					if (parsedName.ToLower() != ObjectiveName.Text.ToLower())
 					{
 						MessageBox.Show("The Name has already been taken.");
 						return;
@@ -245,10 +245,10 @@ namespace WindowsApplication4
 		public bool CheckIfNameAlreadyUsed(string name)
 		{
 			bool returnResult = false;
-			foreach(GameObjective cfl in ObjectivesToSendBack)
+			foreach(GameObjective objective in ObjectivesToSendBack)
 			{
 				// Names are unique regardless of case, so "Win" and "win" collide.
-				if (cfl.GameObjectiveName.ToLower() == name.ToLower())
+				if (objective.GameObjectiveName.ToLower() == name.ToLower())
 				{
 					returnResult = true;
 					break;
@@ -281,11 +281,11 @@ namespace WindowsApplication4
 			string temp = CreatedObjectives.SelectedItem.ToString();
 			string[] parsedString = new string[] { temp.Substring(0, temp.LastIndexOf('.')), temp.Substring(temp.LastIndexOf('.') + 1) };
 
-			int temp2;
-			for(temp2 = 0; temp2 < ObjectivesToSendBack.Length; temp2++)
-				if (ObjectivesToSendBack[temp2].GameObjectiveName == parsedString[0])
+			int index;
+			for(index = 0; index < ObjectivesToSendBack.Length; index++)
+				if (ObjectivesToSendBack[index].GameObjectiveName == parsedString[0])
 					break;
-			position = temp2;
+			position = index;
 			
 			ObjectiveName.Text = parsedString[0];
 			// bool.ToString() gives "True" or "False", so only "True" checks the True button.
@@ -302,8 +302,7 @@ namespace WindowsApplication4
 				if (isThisAnUpdate)
 				{
 					string selectedItem = CreatedObjectives.SelectedItem.ToString();
-					string[] splittedItem = new string[] { selectedItem.Substring(0, selectedItem.LastIndexOf('.')) };
-					string objectiveWeAreUpdating = splittedItem[0];
+					string objectiveWeAreUpdating = selectedItem.Substring(0, selectedItem.LastIndexOf('.'));
 					// The objective open for editing cannot be deleted while it is still selected.
 					if (objectiveWeAreUpdating == ObjectivesToSendBack[position].GameObjectiveName)
 					{
