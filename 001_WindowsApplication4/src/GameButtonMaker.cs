@@ -112,7 +112,7 @@ namespace WindowsApplication4
 			ScreenSizeY = screenY;
 		}
 		/// <summary>
-		/// ButtonsToSendBack has to be assigned before LoadArrowInformationFromMainWindow, which
+		/// ButtonsToSendBack has to be assigned before LoadButtonInformationFromMainWindow, which
 		/// reads from it.
 		/// </summary>
 		public GameButtonMaker(int screenX, int screenY, GameButton[] passedInGameButton)
@@ -126,7 +126,7 @@ namespace WindowsApplication4
 			ButtonsToSendBack = passedInGameButton;
 			// This fills only the text boxes. BoxesToDraw stays empty and the CreatedYet flags
 			// stay false until each button is placed again.
-			LoadArrowInformationFromMainWindow();
+			LoadButtonInformationFromMainWindow();
 		}
 
 		protected override void Dispose( bool disposing )
@@ -803,7 +803,7 @@ namespace WindowsApplication4
 			this.ResumeLayout(false);
 
 		}
-		public void LoadArrowInformationFromMainWindow()
+		public void LoadButtonInformationFromMainWindow()
 		{
 			LoadForEachInstance("Take",upPicLocation,upScreenCoorX, upScreenCoorY, upPictureHeight, upPictureWidth);
 			LoadForEachInstance("Give",downPicLocation,downScreenCoorX, downScreenCoorY, downPictureHeight, downPictureWidth);
@@ -812,14 +812,14 @@ namespace WindowsApplication4
 		}
 		/// <summary>
 		/// Precondition: ButtonsToSendBack holds at least four entries, and one of the first four
-		/// has Name equal to arrowName. Lookup is by name, so the array order does not matter here.
+		/// has Name equal to buttonName. Lookup is by name, so the array order does not matter here.
 		/// </summary>
-		public void LoadForEachInstance(string arrowName, TextBox location, TextBox xcoor,TextBox ycoor,TextBox picHeight, TextBox picWidth)
+		public void LoadForEachInstance(string buttonName, TextBox location, TextBox xcoor,TextBox ycoor,TextBox picHeight, TextBox picWidth)
 		{
 			int index = 0;
 			// On a match the loop breaks, leaving index on the entry that was found.
 			for(;index<4;index++)
-				if(ButtonsToSendBack[index].Name == arrowName)
+				if(ButtonsToSendBack[index].Name == buttonName)
 					break;
 			location.Text = ButtonsToSendBack[index].PictureLocation;
 			xcoor.Text = ButtonsToSendBack[index].ScreenX.ToString();
@@ -989,10 +989,10 @@ namespace WindowsApplication4
 					// A fresh array replaces the old one, in the fixed order Take, Give, Talk,
 					// Inventory.
 					ButtonsToSendBack = new GameButton[4];
-					ButtonsToSendBack[0] = LoadTheArrow("Take",upPicLocation.Text,int.Parse(upScreenCoorX.Text), int.Parse(upScreenCoorY.Text), int.Parse(upPictureHeight.Text), int.Parse(upPictureWidth.Text));
-					ButtonsToSendBack[1] = LoadTheArrow("Give",downPicLocation.Text,int.Parse(downScreenCoorX.Text), int.Parse(downScreenCoorY.Text), int.Parse(downPictureHeight.Text), int.Parse(downPictureWidth.Text));
-					ButtonsToSendBack[2] = LoadTheArrow("Talk",leftPicLocation.Text,int.Parse(leftScreenCoorX.Text), int.Parse(leftScreenCoorY.Text), int.Parse(leftPictureHeight.Text), int.Parse(leftPictureWidth.Text));
-					ButtonsToSendBack[3] = LoadTheArrow("Inventory",rightPicLocation.Text,int.Parse(rightScreenCoorX.Text), int.Parse(rightScreenCoorY.Text), int.Parse(rightPictureHeight.Text), int.Parse(rightPictureWidth.Text));
+					ButtonsToSendBack[0] = LoadTheButton("Take",upPicLocation.Text,int.Parse(upScreenCoorX.Text), int.Parse(upScreenCoorY.Text), int.Parse(upPictureHeight.Text), int.Parse(upPictureWidth.Text));
+					ButtonsToSendBack[1] = LoadTheButton("Give",downPicLocation.Text,int.Parse(downScreenCoorX.Text), int.Parse(downScreenCoorY.Text), int.Parse(downPictureHeight.Text), int.Parse(downPictureWidth.Text));
+					ButtonsToSendBack[2] = LoadTheButton("Talk",leftPicLocation.Text,int.Parse(leftScreenCoorX.Text), int.Parse(leftScreenCoorY.Text), int.Parse(leftPictureHeight.Text), int.Parse(leftPictureWidth.Text));
+					ButtonsToSendBack[3] = LoadTheButton("Inventory",rightPicLocation.Text,int.Parse(rightScreenCoorX.Text), int.Parse(rightScreenCoorY.Text), int.Parse(rightPictureHeight.Text), int.Parse(rightPictureWidth.Text));
 					this.DialogResult = DialogResult.OK;
 				}
 			}
@@ -1002,10 +1002,10 @@ namespace WindowsApplication4
 		/// Copies the values as given, with no checking. Accept_Click does the validation before
 		/// calling this.
 		/// </summary>
-		public GameButton LoadTheArrow(string arrowName, string picLoc,int xcoor, int ycoor, int picHeight, int picWidth)
+		public GameButton LoadTheButton(string buttonName, string picLoc,int xcoor, int ycoor, int picHeight, int picWidth)
 		{
 			GameButton newButton = new GameButton();
-			newButton.Name = arrowName;
+			newButton.Name = buttonName;
 			newButton.PictureLocation = picLoc;
 			newButton.ScreenX = xcoor;
 			newButton.ScreenY = ycoor;
@@ -1018,13 +1018,13 @@ namespace WindowsApplication4
 		/// passes. With x 600, width 64 and ScreenSizeX 640, the total is 664 &gt; 640, so the x
 		/// message is added. With x 576 the total is 640, which fits.
 		/// </summary>
-		public string CheckIfInRange(string arrowName, TextBox xcoor, TextBox ycoor, TextBox picHeight, TextBox picWidth)
+		public string CheckIfInRange(string buttonName, TextBox xcoor, TextBox ycoor, TextBox picHeight, TextBox picWidth)
 		{
 			string message = "";
 			if(int.Parse(xcoor.Text) + int.Parse(picWidth.Text) > ScreenSizeX)
-				message += "The "+arrowName+" arrow\'s x dimension will not fit on the screen.\nYour picture either needs to move to a different area and/or needs to be smaller.\n";
+				message += "The "+buttonName+" arrow\'s x dimension will not fit on the screen.\nYour picture either needs to move to a different area and/or needs to be smaller.\n";
 			if(int.Parse(ycoor.Text) + int.Parse(picHeight.Text) > ScreenSizeY)
-				message += "The "+arrowName+" arrow\'s y dimension will not fit on the screen.\nYour picture either needs to move to a different area and/or needs to be smaller.\n";
+				message += "The "+buttonName+" arrow\'s y dimension will not fit on the screen.\nYour picture either needs to move to a different area and/or needs to be smaller.\n";
 			return message;
 		}
 
@@ -1032,13 +1032,13 @@ namespace WindowsApplication4
 		/// Each box that is not a valid int adds its own line, so one set can contribute up to four
 		/// lines. Negative numbers parse and are not reported here.
 		/// </summary>
-		public string CheckPictureSetOfBoxes(string arrowName, TextBox xcoor, TextBox ycoor, TextBox picHeight, TextBox picWidth)
+		public string CheckPictureSetOfBoxes(string buttonName, TextBox xcoor, TextBox ycoor, TextBox picHeight, TextBox picWidth)
 		{
 			string message = "";
-			FormatException theXFormatException = new FormatException("The "+arrowName+" X Screen Coordinate is not a number.\n");
-			FormatException theYFormatException = new FormatException("The "+arrowName+" Y Screen Coordinate is not a number.\n");
-			FormatException theHFormatException = new FormatException("The "+arrowName+" Picture Height is not a number.\n");
-			FormatException theWFormatException = new FormatException("The "+arrowName+" Picture width is not a number.\n");
+			FormatException theXFormatException = new FormatException("The "+buttonName+" X Screen Coordinate is not a number.\n");
+			FormatException theYFormatException = new FormatException("The "+buttonName+" Y Screen Coordinate is not a number.\n");
+			FormatException theHFormatException = new FormatException("The "+buttonName+" Picture Height is not a number.\n");
+			FormatException theWFormatException = new FormatException("The "+buttonName+" Picture width is not a number.\n");
 			try
 			{
 				int.Parse(xcoor.Text);

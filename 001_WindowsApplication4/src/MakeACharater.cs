@@ -623,20 +623,20 @@ namespace WindowsApplication4
 			// Placement needs the picture's size, so nothing happens before a picture is picked.
 			if(ImageHeight.Text != string.Empty && ImageWidth.Text != string.Empty)
 			{
-				PlacementWindow x;
+				PlacementWindow thePlace;
 				// A new room has no background until Form1 creates it.
 				if(theRoom.BackGroundPicLocation != null && theRoom.BackGroundPicLocation != string.Empty)
-					x = new PlacementWindow(theRoom.BackGroundPicLocation, theGameInstance.GameScreenSizeX,
+					thePlace = new PlacementWindow(theRoom.BackGroundPicLocation, theGameInstance.GameScreenSizeX,
 						theGameInstance.GameScreenSizeY, int.Parse(ImageHeight.Text), int.Parse(ImageWidth.Text));
 				else
-					x = new PlacementWindow(theGameInstance.GameScreenSizeX, theGameInstance.GameScreenSizeY,
+					thePlace = new PlacementWindow(theGameInstance.GameScreenSizeX, theGameInstance.GameScreenSizeY,
 						int.Parse(ImageHeight.Text), int.Parse(ImageWidth.Text));
 
-				x.YetAnotherParentFormYep = this;
-				x.ShowDialog();
+				thePlace.YetAnotherParentFormYep = this;
+				thePlace.ShowDialog();
 
-				int[] posArr = x.ScreenPosition;
-				x.Dispose();
+				int[] posArr = thePlace.ScreenPosition;
+				thePlace.Dispose();
 				ScreenX.Text = posArr[0].ToString();
 				ScreenY.Text = posArr[1].ToString();
 			}

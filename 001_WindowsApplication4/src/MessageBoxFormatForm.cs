@@ -468,10 +468,10 @@ namespace WindowsApplication4
 				thePlace.ShowDialog();
 
 				// Index 0 holds X and index 1 holds Y.
-				int[] a = thePlace.ScreenPosition;
+				int[] posArr = thePlace.ScreenPosition;
 				thePlace.Dispose();
-				this.PicScreenX.Text = a[0].ToString();
-				this.PicScreenY.Text = a[1].ToString();
+				this.PicScreenX.Text = posArr[0].ToString();
+				this.PicScreenY.Text = posArr[1].ToString();
 			}
 		}
 

@@ -144,9 +144,8 @@ namespace WindowsApplication4
 
 				for(int counter = 0; counter < BoxesToMake.Length/4; counter++)
 				{
-					Graphics g2 = e.Graphics;
 					Pen pen2 = new Pen(Color.Black, 1.0f);
-					g2.DrawRectangle(pen2, BoxesToMake[counter, 2], BoxesToMake[counter, 3], BoxesToMake[counter, 1], BoxesToMake[counter, 0]);
+					g.DrawRectangle(pen2, BoxesToMake[counter, 2], BoxesToMake[counter, 3], BoxesToMake[counter, 1], BoxesToMake[counter, 0]);
 					pen2.Dispose();
 				}
 			}
@@ -201,8 +200,8 @@ namespace WindowsApplication4
 		{
 
 			Point point = this.PointToClient(Cursor.Position);
-			scrx = int.Parse(point.X.ToString()) - (width / 2);
-			scry = int.Parse(point.Y.ToString()) - (height / 2);
+			scrx = point.X - (width / 2);
+			scry = point.Y - (height / 2);
 			this.ScreenPosition[0] = scrx;
 			this.ScreenPosition[1] = scry;
 			this.Invalidate();

@@ -1083,9 +1083,9 @@ namespace WindowsApplication4
                 thePlace.TheParentForm = this;
                 thePlace.ShowDialog();
 
-                // a[0] is the chosen screen x and a[1] is the chosen y. They are written back into
-                // the coordinate boxes below.
-                int[] a = thePlace.ScreenPosition;
+                // posArr[0] is the chosen screen x and posArr[1] is the chosen y. They are written
+                // back into the coordinate boxes below.
+                int[] posArr = thePlace.ScreenPosition;
                 thePlace.Dispose();
 
                 // The array has one more row than BoxesToDraw. It becomes BoxesToDraw only when
@@ -1106,8 +1106,8 @@ namespace WindowsApplication4
                     }
                     newArray[BoxesToDraw.Length / 4, 0] = int.Parse(this.upPictureHeight.Text);
                     newArray[BoxesToDraw.Length / 4, 1] = int.Parse(this.upPictureWidth.Text);
-                    newArray[BoxesToDraw.Length / 4, 2] = a[0];
-                    newArray[BoxesToDraw.Length / 4, 3] = a[1];
+                    newArray[BoxesToDraw.Length / 4, 2] = posArr[0];
+                    newArray[BoxesToDraw.Length / 4, 3] = posArr[1];
                     // The index is recorded before BoxesToDraw is replaced, because Length / 4
                     // must still be the old row count.
                     this.upIndex = BoxesToDraw.Length / 4;
@@ -1120,12 +1120,12 @@ namespace WindowsApplication4
                     // arrow only ever has one row.
                     this.BoxesToDraw[this.upIndex, 0] = int.Parse(this.upPictureHeight.Text);
                     this.BoxesToDraw[this.upIndex, 1] = int.Parse(this.upPictureWidth.Text);
-                    this.BoxesToDraw[this.upIndex, 2] = a[0];
-                    this.BoxesToDraw[this.upIndex, 3] = a[1];
+                    this.BoxesToDraw[this.upIndex, 2] = posArr[0];
+                    this.BoxesToDraw[this.upIndex, 3] = posArr[1];
                 }
                
-                this.upScreenCoorX.Text = a[0].ToString();
-                this.upScreenCoorY.Text = a[1].ToString();  
+                this.upScreenCoorX.Text = posArr[0].ToString();
+                this.upScreenCoorY.Text = posArr[1].ToString();  
             }
         }
 
@@ -1143,7 +1143,7 @@ namespace WindowsApplication4
                 thePlace.TheParentForm = this;
                 thePlace.ShowDialog();
 
-                int[] a = thePlace.ScreenPosition;
+                int[] posArr = thePlace.ScreenPosition;
                 thePlace.Dispose();
 
                 int[,] newArray = new int[BoxesToDraw.Length / 4 + 1, 4];
@@ -1159,8 +1159,8 @@ namespace WindowsApplication4
                     }
                     newArray[BoxesToDraw.Length / 4, 0] = int.Parse(this.downPictureHeight.Text);
                     newArray[BoxesToDraw.Length / 4, 1] = int.Parse(this.downPictureWidth.Text);
-                    newArray[BoxesToDraw.Length / 4, 2] = a[0];
-                    newArray[BoxesToDraw.Length / 4, 3] = a[1];
+                    newArray[BoxesToDraw.Length / 4, 2] = posArr[0];
+                    newArray[BoxesToDraw.Length / 4, 3] = posArr[1];
                     this.downIndex = BoxesToDraw.Length / 4;
                     this.downCreatedYet = true;
                     this.BoxesToDraw = newArray;
@@ -1169,12 +1169,12 @@ namespace WindowsApplication4
                 {
                     this.BoxesToDraw[this.downIndex, 0] = int.Parse(this.downPictureHeight.Text);
                     this.BoxesToDraw[this.downIndex, 1] = int.Parse(this.downPictureWidth.Text);
-                    this.BoxesToDraw[this.downIndex, 2] = a[0];
-                    this.BoxesToDraw[this.downIndex, 3] = a[1];
+                    this.BoxesToDraw[this.downIndex, 2] = posArr[0];
+                    this.BoxesToDraw[this.downIndex, 3] = posArr[1];
                 }
 
-                this.downScreenCoorX.Text = a[0].ToString();
-                this.downScreenCoorY.Text = a[1].ToString();
+                this.downScreenCoorX.Text = posArr[0].ToString();
+                this.downScreenCoorY.Text = posArr[1].ToString();
             }
         }
 
@@ -1192,7 +1192,7 @@ namespace WindowsApplication4
                 thePlace.TheParentForm = this;
                 thePlace.ShowDialog();
 
-                int[] a = thePlace.ScreenPosition;
+                int[] posArr = thePlace.ScreenPosition;
                 thePlace.Dispose();
 
                 int[,] newArray = new int[BoxesToDraw.Length / 4 + 1, 4];
@@ -1208,8 +1208,8 @@ namespace WindowsApplication4
                     }
                     newArray[BoxesToDraw.Length / 4, 0] = int.Parse(this.leftPictureHeight.Text);
                     newArray[BoxesToDraw.Length / 4, 1] = int.Parse(this.leftPictureWidth.Text);
-                    newArray[BoxesToDraw.Length / 4, 2] = a[0];
-                    newArray[BoxesToDraw.Length / 4, 3] = a[1];
+                    newArray[BoxesToDraw.Length / 4, 2] = posArr[0];
+                    newArray[BoxesToDraw.Length / 4, 3] = posArr[1];
                     this.leftIndex = BoxesToDraw.Length / 4;
                     this.leftCreatedYet = true;
                     this.BoxesToDraw = newArray;
@@ -1218,12 +1218,12 @@ namespace WindowsApplication4
                 {
                     this.BoxesToDraw[this.leftIndex, 0] = int.Parse(this.leftPictureHeight.Text);
                     this.BoxesToDraw[this.leftIndex, 1] = int.Parse(this.leftPictureWidth.Text);
-                    this.BoxesToDraw[this.leftIndex, 2] = a[0];
-                    this.BoxesToDraw[this.leftIndex, 3] = a[1];
+                    this.BoxesToDraw[this.leftIndex, 2] = posArr[0];
+                    this.BoxesToDraw[this.leftIndex, 3] = posArr[1];
                 }
 
-                this.leftScreenCoorX.Text = a[0].ToString();
-                this.leftScreenCoorY.Text = a[1].ToString();
+                this.leftScreenCoorX.Text = posArr[0].ToString();
+                this.leftScreenCoorY.Text = posArr[1].ToString();
             }
         }
 
@@ -1241,7 +1241,7 @@ namespace WindowsApplication4
                 thePlace.TheParentForm = this;
                 thePlace.ShowDialog();
 
-                int[] a = thePlace.ScreenPosition;
+                int[] posArr = thePlace.ScreenPosition;
                 thePlace.Dispose();
 
                 int[,] newArray = new int[BoxesToDraw.Length / 4 + 1, 4];
@@ -1257,8 +1257,8 @@ namespace WindowsApplication4
                     }
                     newArray[BoxesToDraw.Length / 4, 0] = int.Parse(this.rightPictureHeight.Text);
                     newArray[BoxesToDraw.Length / 4, 1] = int.Parse(this.rightPictureWidth.Text);
-                    newArray[BoxesToDraw.Length / 4, 2] = a[0];
-                    newArray[BoxesToDraw.Length / 4, 3] = a[1];
+                    newArray[BoxesToDraw.Length / 4, 2] = posArr[0];
+                    newArray[BoxesToDraw.Length / 4, 3] = posArr[1];
                     this.rightIndex = BoxesToDraw.Length / 4;
                     this.rightCreatedYet = true;
                     this.BoxesToDraw = newArray;
@@ -1267,12 +1267,12 @@ namespace WindowsApplication4
                 {
                     this.BoxesToDraw[this.rightIndex, 0] = int.Parse(this.rightPictureHeight.Text);
                     this.BoxesToDraw[this.rightIndex, 1] = int.Parse(this.rightPictureWidth.Text);
-                    this.BoxesToDraw[this.rightIndex, 2] = a[0];
-                    this.BoxesToDraw[this.rightIndex, 3] = a[1];
+                    this.BoxesToDraw[this.rightIndex, 2] = posArr[0];
+                    this.BoxesToDraw[this.rightIndex, 3] = posArr[1];
                 }
               
-                this.rightScreenCoorX.Text = a[0].ToString();
-                this.rightScreenCoorY.Text = a[1].ToString();
+                this.rightScreenCoorX.Text = posArr[0].ToString();
+                this.rightScreenCoorY.Text = posArr[1].ToString();
             }
         }
 

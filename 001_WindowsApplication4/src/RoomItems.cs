@@ -366,17 +366,17 @@ namespace WindowsApplication4
 				for(; (i < passedInGameItems.Length) && 
 					  (passedInGameItems[i].InvItemName != ItemName.Text); i++); 
 				//This sees if the name matches the ref.
-				PlacementWindow x = new PlacementWindow(passedInBackGroundImageLocation, 
+				PlacementWindow thePlace = new PlacementWindow(passedInBackGroundImageLocation, 
 					ScreenSizeX, ScreenSizeY, passedInGameItems[i].PicHeight,
 					passedInGameItems[i].PicWidth);
 
-				x.ThirdParentForm = this;
+				thePlace.ThirdParentForm = this;
 				// ShowDialog blocks until the placement window closes, so ScreenPosition is read
 				// only after the choice is made.
-				x.ShowDialog(); //Show the placement window to grab the image grid info.
+				thePlace.ShowDialog(); //Show the placement window to grab the image grid info.
 
-				int[] posArr = x.ScreenPosition; //Grab the info to update the text boxes.
-				x.Dispose();
+				int[] posArr = thePlace.ScreenPosition; //Grab the info to update the text boxes.
+				thePlace.Dispose();
 
 				// Index 0 holds X and index 1 holds Y.
 				ScreenX.Text = posArr[0].ToString();
