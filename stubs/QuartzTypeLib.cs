@@ -1,7 +1,7 @@
 // Stand-in for the quartz.dll (DirectShow) COM interop that the player uses to play room
-// sounds. A sound device is not rebuilt here: this graph makes no sound. RenderFile fails on
-// a missing file as the real graph does, and Run, Pause and Stop each write one line naming
-// the file and the new state to standard output.
+// sounds. This graph makes no sound. RenderFile fails on a missing file as the real graph does,
+// and Run, Pause and Stop each write one line naming the file and the new state to standard
+// output.
 using System;
 using System.IO;
 
